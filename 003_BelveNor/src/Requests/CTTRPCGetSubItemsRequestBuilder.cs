@@ -1,0 +1,20 @@
+using PELROBEXNetworkDotNet.Constants;
+
+namespace BelveNor.Requests
+{
+    /// <summary>
+    /// Builder for get_subrecs; writes the sub-item path into the parameters before building.
+    /// </summary>
+    public class CTTRPCGetSubItemsRequestBuilder : CTTRPCSubItemsRequestBuilder<CTTRPCGetSubItemsRequestBuilder>
+    {
+        public CTTRPCGetSubItemsRequestBuilder(string authToken) : base(authToken) { }
+
+        protected override CTTRPCMethod Method => CTTRPCMethod.get_subrecs;
+
+        public override PELROBEXNetworkDotNet.CTTRPCRequest BuildRequest()
+        {
+            SavePathToParams();
+            return base.BuildRequest();
+        }
+    }
+}
