@@ -13,8 +13,6 @@ using PELROBEXDotNetCore.Extensions;
 
 using PELROBEXNetworkDotNet;
 using PELROBEXNetworkDotNet.Constants;
-using PELROBEXNetworkDotNet.Extensions;
-using PELROBEXNetworkDotNet.UploadData;
 
 using BelveNor.Extensions;
 using BelveNor.JsonTypes;
@@ -94,7 +92,7 @@ namespace BelveNor {
         public HALMServerVersion GetProductVersion() {
 
             var versionRequest = new CTTRPCRequest {
-                Method = CTTRPCMethod.GET_PRODUCT_VERSION
+                Method = CTTRPCMethod.GetProductVersion
             };
 
             return RPCClient.SendAndHandleRequest<HALMServerVersion>(versionRequest, "Get product version");
@@ -103,8 +101,8 @@ namespace BelveNor {
         public FieldLabelCollection GetFieldLabels() {
 
             var getFieldLabelsRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_FIELD_LABELS)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.FieldDisplayNames)
                 .SetRequestDescription("Get field labels");
 
             return RPCClient.SendAndHandleRequest<FieldLabelCollection>(getFieldLabelsRequest);
@@ -123,8 +121,8 @@ namespace BelveNor {
             }
 
             var getFieldDefinitionsRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_OBJECT_FIELDS)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.FieldDefinitions)
                 .SetParam(expandItems)
                 .SetRequestDescription("Get field definitions");
 
@@ -137,8 +135,8 @@ namespace BelveNor {
         public RequirementTypeContainer GetRequirementTypes() {
 
             var getRequirementTypesRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_RQ_TYPES)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.Subtypes)
                 .SetRequestDescription("Get %RQLS_L% types");
 
             return RPCClient.SendAndHandleRequest<RequirementTypeContainer>(getRequirementTypesRequest);
@@ -150,8 +148,8 @@ namespace BelveNor {
         public LinkDefinitionContainer GetLinkDefinitions() {
 
             var getLinkDefinitionsRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_LINK_TYPES)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.LinkDefinition)
                 .SetRequestDescription("Get link definitions");
 
             return RPCClient.SendAndHandleRequest<LinkDefinitionContainer>(getLinkDefinitionsRequest);
@@ -163,8 +161,8 @@ namespace BelveNor {
         public MenuContainer GetMenus() {
 
             var getMenusRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_MENUS)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.PopupMenus)
                 .SetRequestDescription("Get menus");
 
             return RPCClient.SendAndHandleRequest<MenuContainer>(getMenusRequest);
@@ -192,8 +190,8 @@ namespace BelveNor {
             }
 
             var getMenuWithItemsRequest = new CTTRPCGetSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_MENUS, inMenuID)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.PopupMenus, inMenuID)
                 .SetParam(expandItems)
                 .SetRequestDescription("Get menu with items");
 
@@ -213,9 +211,9 @@ namespace BelveNor {
             _params.itemsData = menuItems;
 
             var createItemRequest = new CTTRPCCreateSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_PROJECT)
-                .AddItem(TableID.T_MENUS, inMenuID)
-                .AddItem(TableID.T_MENU_ITEMS)
+                .AddItem(TableID.Project)
+                .AddItem(TableID.PopupMenus, inMenuID)
+                .AddItem(TableID.PopupMenuItems)
                 .SetParam(_params)
                 .SetRequestDescription("Create menu items")
                 .SetESigID(this.ESigID);
@@ -236,7 +234,7 @@ namespace BelveNor {
             var createItemRequest = new CTTRPCCreateSubItemsRequestBuilder(this.AuthToken)
                 .SetFilePath(filePath, originalFilename)
                 .AddItem(itemIdentifier)
-                .AddItem(TableID.T_ATTACHMENTS)
+                .AddItem(TableID.Attachments)
                 .SetRequestDescription("Add attachment")
                 .SetESigID(this.ESigID);
 
@@ -255,7 +253,7 @@ namespace BelveNor {
 
             var createItemRequest = new CTTRPCCreateSubItemsRequestBuilder(this.AuthToken)
                 .AddItem(itemIdentifier)
-                .AddItem(TableID.T_LINKS)
+                .AddItem(TableID.Links)
                 .SetParam("linksData", links)
                 .SetRequestDescription("Create links")
                 .SetESigID(this.ESigID);
@@ -277,7 +275,7 @@ namespace BelveNor {
         public CTTRPCAggregateCoreItemResults CreateRequirements(ICollection<Requirement>     requirements,
                                                                  CancellationToken            cancellationToken = default,
                                                                  ITTItemProgressEmitter       progressEmitter   = null) => 
-            CreateCoreItems(TableID.T_RQ, "Create %RQLP_L%", requirements.Cast<CoreItem>().ToList(), cancellationToken, progressEmitter);
+            CreateCoreItems(TableID.Requirements, "Create %RQLP_L%", requirements.Cast<CoreItem>().ToList(), cancellationToken, progressEmitter);
 
         /// <summary>
         /// Update requests are built without SetESigID, unlike the create paths.
@@ -288,13 +286,13 @@ namespace BelveNor {
             var requestBuilder = new CTTRPCUpdateItemsRequestBuilder(this.AuthToken)
                 .SetRequestDescription("Update %RQLP_L%");
 
-            return ProcessBulkItemsRequest(TableID.T_RQ, requirements.Cast<CoreItem>().ToList(), requestBuilder, cancellationToken, progressEmitter);
+            return ProcessBulkItemsRequest(TableID.Requirements, requirements.Cast<CoreItem>().ToList(), requestBuilder, cancellationToken, progressEmitter);
         }
 
         public CTTRPCAggregateCoreItemResults CreateDocuments(ICollection<Document>     documents,
                                                               CancellationToken         cancellationToken = default,
                                                               ITTItemProgressEmitter    progressEmitter   = null) =>
-            CreateCoreItems(TableID.T_DOC, "Create %DCLP_L%", documents.Cast<CoreItem>().ToList(), cancellationToken, progressEmitter);
+            CreateCoreItems(TableID.RequirementDocuments, "Create %DCLP_L%", documents.Cast<CoreItem>().ToList(), cancellationToken, progressEmitter);
 
         public IList<Node> CreateDocumentNodes(RecordID   documentID,
                                                IList<Node> nodes) {
@@ -304,8 +302,8 @@ namespace BelveNor {
             _params.nodesData = nodes;
 
             var createItemRequest = new CTTRPCCreateSubItemsRequestBuilder(this.AuthToken)
-                .AddItem(TableID.T_SPEC, documentID)
-                .AddItem(TableID.T_RD)
+                .AddItem(TableID.RequirementDocuments, documentID)
+                .AddItem(TableID.Nodes)
                 .SetParam(_params)
                 .SetRequestDescription("Create %RDUS_L% Entries")
                 .SetESigID(this.ESigID);
@@ -341,7 +339,7 @@ namespace BelveNor {
                                                                        CancellationToken      cancellationToken,
                                                                        ITTItemProgressEmitter progressEmitter = null) {
 
-            var result = new CTTRPCBulkCoreItemsResult();
+            var result = new CTTRPCAggregateCoreItemResults(new List<CoreItem>(), new CTTRPCBulkCoreItemsResult());
 
             // With an empty collection no request is sent and the progress total is never set. An
             // empty aggregate over the empty input is returned.
@@ -372,7 +370,7 @@ namespace BelveNor {
 
                     // This overwrites the previous batch under the same key, so each request
                     // carries only its own batch. The key comes from the table ID, for example the
-                    // requirements entry for T_RQ.
+                    // requirements entry for Requirements.
                     requestParams[CTTRPCJsonConstants.TableIDNameMap[coreItemType]] = batch;
 
                     CTTRPCBulkCoreItemsResult batchResult = null;
@@ -389,12 +387,12 @@ namespace BelveNor {
                         progressEmitter.EmitStatus((uint)batch.Count);
                     }
 
-                    result.MergeFrom(batchResult);
+                    result.MergeInResult(batch, batchResult);
                 }
             }
 
-            // The aggregate pairs the full input list with the merged per-batch results.
-            return new CTTRPCAggregateCoreItemResults(coreItems, result);
+            // Each batch is paired with its own results, so the aggregate covers the full input list.
+            return result;
         }
 
         #endregion

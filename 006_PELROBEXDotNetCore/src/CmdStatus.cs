@@ -327,6 +327,9 @@ namespace PELROBEXDotNetCore
         /// <summary>
         /// Alias of the final entry; move it if new extended codes are appended.
         /// </summary>
-        cmdStatExtended_Last = cmdStatExtended_Changed
+        cmdStatExtended_Last = cmdStatExtended_Changed,
+
+        // No status was given; outside every server range and never a success.
+        none = uint.MaxValue
     }
 }

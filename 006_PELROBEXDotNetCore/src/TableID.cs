@@ -103,6 +103,10 @@ namespace PELROBEXDotNetCore
         OrphanEmails = 1869768045,
         PopupListItems = 1886153069,
         Products = 1886547812,
+        /// <summary>
+        /// The project itself ('proj'), the root of every request path under it.
+        /// </summary>
+        Project = 1886547818,
         ProjectCreate = 1886544754,
         ProjectUpgrade = 1886549360,
         ReportCharts = 1919968104,

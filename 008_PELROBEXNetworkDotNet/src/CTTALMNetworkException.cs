@@ -23,16 +23,16 @@ namespace PELROBEXNetworkDotNet
 		/// <summary>
 		/// Defaults to failure when no status is given.
 		/// </summary>
-		public CmdStatus ResultStatus { get; set; } = CmdStatus.CMDStatus_FAILURE;
+		public CmdStatus ResultStatus { get; set; } = CmdStatus.cmdStat_UnknownErr;
 
-		public CTTALMRequestException(string message, CmdStatus resultStatus = CmdStatus.CMDStatus_FAILURE)
+		public CTTALMRequestException(string message, CmdStatus resultStatus = CmdStatus.cmdStat_UnknownErr)
 			: base(message)
 		{
 			ResultStatus = resultStatus;
 		}
 
 		public CTTALMRequestException(string message, Exception innerException, 
-			CmdStatus resultStatus = CmdStatus.CMDStatus_FAILURE)
+			CmdStatus resultStatus = CmdStatus.cmdStat_UnknownErr)
 			: base(message, innerException)
 		{
 			ResultStatus = resultStatus;

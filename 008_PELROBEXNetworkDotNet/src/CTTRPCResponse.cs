@@ -6,7 +6,7 @@ namespace PELROBEXNetworkDotNet
 {
 public class CTTRPCResponse {
     public CTTRPCResponse() {
-        CmdStat = CmdStatus.CMDStatus_OK;
+        CmdStat = CmdStatus.cmdStat_OK;
 
         ErrorMessage = null;
         PayloadJson = null;

@@ -16,8 +16,8 @@ namespace BelveNor.JsonTypes
         /// </summary>
         public static Dictionary<TableID, string> TableIDNameMap { get; } = new Dictionary<TableID, string>
         {
-            { TableID.RMItemID,         "requirements" },
-            { TableID.RPItemID,        "documents" },
+            { TableID.Requirements,         "requirements" },
+            { TableID.RequirementDocuments,        "documents" },
         };
     }
 }

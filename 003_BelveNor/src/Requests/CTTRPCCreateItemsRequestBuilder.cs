@@ -12,6 +12,6 @@ namespace BelveNor.Requests
             : base(authToken)
         { }
 
-        protected override CTTRPCMethod Method => CTTRPCMethod.create_recs;
+        protected override CTTRPCMethod Method => CTTRPCMethod.CreateItems;
     }
 }

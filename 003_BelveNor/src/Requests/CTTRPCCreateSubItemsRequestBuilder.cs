@@ -11,7 +11,7 @@ namespace BelveNor.Requests
     {
         public CTTRPCCreateSubItemsRequestBuilder(string authToken) : base(authToken) { }
         
-        protected override CTTRPCMethod Method => CTTRPCMethod.create_subrecs;
+        protected override CTTRPCMethod Method => CTTRPCMethod.CreateSubItems;
 
         public override CTTRPCRequest BuildRequest()
         {

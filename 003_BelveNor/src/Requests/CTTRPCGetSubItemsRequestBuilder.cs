@@ -9,7 +9,7 @@ namespace BelveNor.Requests
     {
         public CTTRPCGetSubItemsRequestBuilder(string authToken) : base(authToken) { }
 
-        protected override CTTRPCMethod Method => CTTRPCMethod.get_subrecs;
+        protected override CTTRPCMethod Method => CTTRPCMethod.GetSubItems;
 
         public override PELROBEXNetworkDotNet.CTTRPCRequest BuildRequest()
         {

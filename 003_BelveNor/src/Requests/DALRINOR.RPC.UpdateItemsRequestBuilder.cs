@@ -19,6 +19,6 @@ namespace BelveNor.Requests
         /// The base builder sends this method name; the builder adds no parameters of its own and
         /// uses only what the base class provides.
         /// </summary>
-        protected override CTTRPCMethod Method => CTTRPCMethod.Update;
+        protected override CTTRPCMethod Method => CTTRPCMethod.UpdateItems;
     }
 }

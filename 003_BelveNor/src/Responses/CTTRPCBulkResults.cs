@@ -2,7 +2,6 @@ using PELROBEXDotNetCore;
 using PELROBEXDotNetCore.Extensions;
 using BelveNor.JsonTypes.RPC;
 using BelveNor.JsonTypes.RPC.Links;
-using BelveNor.JsonTypes.RPC.Requirements;
 using BelveNor.Utility;
 using System;
 using System.Collections.Generic;
@@ -182,12 +181,12 @@ namespace BelveNor.Responses
         /// </summary>
         public void MergeInResult(IEnumerable<T_SENT> originalItemsToMerge, CTTRPCBulkItemsResult<T_RETURN> bulkResult)
         {
-            // Indexes in errors and in stub order are read against the whole list of sent items,
-            // so merging a second batch this way assumes its indexes continue past the earlier
-            // items.
+            // Indexes in errors and in stub order are read against the items merged here, which
+            // follow the items of earlier merges.
+            int firstIndex = originalItems.Count;
             originalItems.AddRange(originalItemsToMerge);
-            PopulateFailedItems(bulkResult.errors);
-            PopulateSucceededItems(bulkResult.ItemStubs);
+            PopulateFailedItems(bulkResult.errors, firstIndex);
+            PopulateSucceededItems(bulkResult.ItemStubs, firstIndex);
         }
 
         public void MergeInResult(CTTRPCAggregatedItemResults<T_SENT, T_RETURN> otherAggregatedResult)
@@ -203,7 +202,7 @@ namespace BelveNor.Responses
         // Need to keep track of failed items so that we don't repeat them when we're looping through the successes
         private readonly HashSet<int> failedItemIndexes = new HashSet<int>();
 
-        private void PopulateFailedItems(ICollection<RPCError> errors)
+        private void PopulateFailedItems(ICollection<RPCError> errors, int firstIndex)
         {
             if (errors != null)
             {
@@ -211,7 +210,7 @@ namespace BelveNor.Responses
                 foreach (RPCError failure in errors)
                 {
                     CTTRPCErrorElementPathParser pathParser = new CTTRPCErrorElementPathParser(failure.errorElementPath);
-                    int? topLevelArrayIndex = pathParser.GetTopLevelArrayIndex();
+                    int? topLevelArrayIndex = firstIndex + pathParser.GetTopLevelArrayIndex();
                     // An error with no index, or one past the sent items, throws, which stops the
                     // merge.
                     if (topLevelArrayIndex != null &&   // Should ALWAYS have an index for an error returned by creating an array
@@ -232,10 +231,10 @@ namespace BelveNor.Responses
         /// Stubs come back only for created items, in send order. With 4 sent and item 1 failed,
         /// stubs 0,1,2 go to items 0,2,3.
         /// </summary>
-        private void PopulateSucceededItems(IReadOnlyList<T_RETURN> successfulStubs)
+        private void PopulateSucceededItems(IReadOnlyList<T_RETURN> successfulStubs, int firstIndex)
         {
             succeededItems.Capacity += successfulStubs.Count;
-            for (int originalItemIndex = 0, returnedStubIndex = 0; 
+            for (int originalItemIndex = firstIndex, returnedStubIndex = 0; 
                 originalItemIndex < originalItems.Count && returnedStubIndex < successfulStubs.Count; 
                 ++originalItemIndex)
             {

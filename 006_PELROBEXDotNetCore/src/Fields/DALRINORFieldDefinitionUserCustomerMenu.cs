@@ -17,5 +17,10 @@ namespace PELROBEXDotNetCore.Fields
             : base(id, fieldCode, label, longName, isCustom, isDeleted, isEditable, menuID, multiSelectEnabled)
         {
         }
+
+        public override TRETURN Accept<TRETURN>(ITTFieldDefinitionVisitor<TRETURN> fieldVisitor)
+        {
+            return fieldVisitor.Visit(this);
+        }
     }
 }

@@ -73,7 +73,7 @@ namespace PELROBEXDotNetCore.Security
 
         public override string ToString()
         {
-            // Example: "<field> - [mode1: ReadOnly],[mode2: ReadWrite]".
+            // Example: "<field> - [mode1: ViewOnly],[mode2: ReadWrite]".
             return $"{CompositeFieldIdentifier} - {string.Join(",", modeRestrictions.Select(x => $"[{x.Key}: {x.Value}]"))}";
         }
     }

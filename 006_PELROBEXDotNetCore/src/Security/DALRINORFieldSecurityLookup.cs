@@ -143,21 +143,21 @@ namespace PELROBEXDotNetCore.Security
 
         public bool CanUserViewFieldAnySubtype(DALRINORFieldSecurityMode securityMode, DALRINORCompositeFieldIdentifier fieldIdentifier)
         {
-            // Viewable when the least value over subtypes is ReadOnly or below in enum order.
-            return GetLowestRestrictionOverSubtypes(securityMode, fieldIdentifier) <= DALRINORFieldSecurityRestriction.ReadOnly;
+            // Viewable when the least value over subtypes is ViewOnly or below in enum order.
+            return GetLowestRestrictionOverSubtypes(securityMode, fieldIdentifier) <= DALRINORFieldSecurityRestriction.ViewOnly;
         }
 
         /// <summary>Returns whether in the specified mode the user can view the field.</summary>
         public bool CanUserViewField(DALRINORFieldSecurityMode securityMode, DALRINORCompositeFieldIdentifier fieldIdentifier, Constants.RecordID subType = null)
         {
-            // Viewing is allowed for any restriction at or below ReadOnly in enum order.
-            return GetRestriction(securityMode, fieldIdentifier, subType) <= DALRINORFieldSecurityRestriction.ReadOnly;
+            // Viewing is allowed for any restriction at or below ViewOnly in enum order.
+            return GetRestriction(securityMode, fieldIdentifier, subType) <= DALRINORFieldSecurityRestriction.ViewOnly;
         }
 
         /// <summary>Returns whether in the specified mode the user can edit the field.</summary>
         public bool CanUserEditField(DALRINORFieldSecurityMode securityMode, DALRINORCompositeFieldIdentifier fieldIdentifier, Constants.RecordID subType = null)
         {
-            // Compares with <= ReadWrite; how that relates to ReadOnly rests on the enum order.
+            // Compares with <= ReadWrite; how that relates to ViewOnly rests on the enum order.
             return GetRestriction(securityMode, fieldIdentifier, subType) <= DALRINORFieldSecurityRestriction.ReadWrite;
         }
     }

@@ -42,29 +42,29 @@ namespace BelveNor.JsonTypes.RPC.Configs
 			switch( itemType )
 			{
 				case FieldLabelItemType.issues:
-					table = TableID.Defect;
+					table = TableID.Defects;
 					break;
 				case FieldLabelItemType.testCases:
-					table = TableID.TestModule;
+					table = TableID.TestCases;
 					break;
 				case FieldLabelItemType.testRuns:
-					table = TableID.Run;
+					table = TableID.TestRuns;
 					break;
 				case FieldLabelItemType.requirements:
-					table = TableID.Requirement;
+					table = TableID.Requirements;
 					break;
 				case FieldLabelItemType.documents:
-					table = TableID.ReqSpec;
+					table = TableID.RequirementDocuments;
 					break;
 				// allTypes maps to Unknown, so such a label is not tied to one table.
 				case FieldLabelItemType.allTypes:
-					table = TableID.Unknown;
+					table = TableID.AllTypes;
 					break;
 				case FieldLabelItemType.testVariants:
-					table = TableID.UnitTest;
+					table = TableID.TestVariantFields;
 					break;
 				case FieldLabelItemType.folders:
-					table = TableID.Folder;
+					table = TableID.Folders;
 					break;
 				default:
 					break;

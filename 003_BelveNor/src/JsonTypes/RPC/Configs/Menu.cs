@@ -2,7 +2,6 @@ using PELROBEXDotNetCore;
 using PELROBEXDotNetCore.Constants;
 using PELROBEXDotNetCore.Fields;
 using PELROBEXDotNetCore.Fields.Menus;
-using PELROBEXDotNetCore.Fields.Workflows;
 using System;
 using System.Collections.Generic;
 

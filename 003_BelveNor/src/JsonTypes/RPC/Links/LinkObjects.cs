@@ -167,33 +167,33 @@ namespace BelveNor.JsonTypes.RPC.Links
         /// </remarks>
         public static DALRINORPeerLinkDefinition.LinkableTypes ConvertRPCTypeToLinkType(ItemType itemType)
         {
-            // Item types with no case also map to defectItemID, so an unknown type is not told
+            // Item types with no case also map to Defects, so an unknown type is not told
             // apart from issues.
-            DALRINORPeerLinkDefinition.LinkableTypes retVal = DALRINORPeerLinkDefinition.LinkableTypes.defectItemID;
+            DALRINORPeerLinkDefinition.LinkableTypes retVal = DALRINORPeerLinkDefinition.LinkableTypes.Defects;
             switch (itemType)
             {
                 // The TT API calls it an issue.
                 case ItemType.issues:
-                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.defectItemID;
+                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.Defects;
                     break;
                 case ItemType.testCases:
-                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.tstcItemID;
+                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.TestCases;
                     break;
                 case ItemType.testRuns:
-                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.runItemID;
+                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.TestRuns;
                     break;
                 case ItemType.requirements:
-                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.RMItemID;
+                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.Requirements;
                     break;
                 case ItemType.documents:
-                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.RPItemID;
+                    retVal = DALRINORPeerLinkDefinition.LinkableTypes.Documents;
                     break;
             }
             return retVal;
         }
 
         /// <summary>
-        /// Because a set is returned, two RPC types that both fall back to defectItemID collapse
+        /// Because a set is returned, two RPC types that both fall back to Defects collapse
         /// into one entry.
         /// </summary>
         public static ISet<DALRINORPeerLinkDefinition.LinkableTypes> ConvertRPCTypesToLinkTypes(IList<ItemType> itemTypes)
@@ -236,10 +236,7 @@ namespace BelveNor.JsonTypes.RPC.Links
                     PeersMustReopenInInverseOrder = itemsMustReopenInInverseOrder
                 }
             };
-            foreach(var i in allowedTypes)
-            {
-                retVal.AddSupportedType(ConvertRPCTypeToLinkType(i));
-            }
+            retVal.ResetSupportedTypes(ConvertRPCTypesToLinkTypes(allowedTypes));
             return retVal;
         }
 

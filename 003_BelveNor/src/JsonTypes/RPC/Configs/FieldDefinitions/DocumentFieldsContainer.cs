@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// A missing collection gives null, which FieldDefinitionsContainer skips.
-			return documentFieldsData?.ToBusinessObjects( TableID.ReqSpec, TableID.EvReqSpec );
+			return documentFieldsData?.ToBusinessObjects( TableID.RequirementDocuments, TableID.RequirementDocumentEvents );
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using PELROBEXDotNetCore.Fields;
-using PELROBEXDotNetCore.Fields.Workflows;
 using BelveNor.JsonTypes.RPC.Fields;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using PELROBEXDotNetCore.Fields;
-using PELROBEXDotNetCore.Fields.Workflows;
 
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {

@@ -4,19 +4,6 @@ using Newtonsoft.Json.Converters;
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {
     /// <summary>
-    /// JSON shape of a date field. The converter reads only includeTime from its settings.
-    /// </summary>
-    public class FieldDefinitionDate : FieldDefinition
-    {
-        public FieldTypeDate date { get; set; }
-
-        internal override TRETURN Accept<TRETURN>(ITTRPCFieldDefinitionVisitor<TRETURN> visitor)
-        {
-            return visitor.Visit(this);
-        }
-    }
-
-    /// <summary>
     /// Serialised by name. invalid is the first member, so it is the default value when nothing is
     /// set.
     /// </summary>

@@ -1,5 +1,4 @@
 using PELROBEXDotNetCore.Fields;
-using PELROBEXDotNetCore.Fields.Workflows;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

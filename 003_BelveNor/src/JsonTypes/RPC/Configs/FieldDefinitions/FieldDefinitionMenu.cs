@@ -1,7 +1,6 @@
 using BelveNor.JsonTypes.RPC.Fields;
 using System.Collections.Generic;
 using PELROBEXDotNetCore.Fields;
-using PELROBEXDotNetCore.Fields.Workflows;
 
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {

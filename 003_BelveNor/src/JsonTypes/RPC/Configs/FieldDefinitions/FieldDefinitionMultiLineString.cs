@@ -1,5 +1,4 @@
 using PELROBEXDotNetCore.Fields;
-using PELROBEXDotNetCore.Fields.Workflows;
 using System.Collections.Generic;
 
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions

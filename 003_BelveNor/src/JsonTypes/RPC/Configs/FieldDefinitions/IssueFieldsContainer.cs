@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// A missing collection gives null rather than an empty list.
-			return issueFieldsData?.ToBusinessObjects( TableID.Defect, TableID.EvDefect );
+			return issueFieldsData?.ToBusinessObjects( TableID.Defects, TableID.DefectEvents );
 		}
 	}
 }

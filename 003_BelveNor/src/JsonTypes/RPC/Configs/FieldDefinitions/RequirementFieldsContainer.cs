@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// A missing collection gives null rather than an empty list.
-			return requirementFieldsData?.ToBusinessObjects( TableID.Requirement, TableID.EvReq );
+			return requirementFieldsData?.ToBusinessObjects( TableID.Requirements, TableID.RequirementEvents );
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// note that this type is not in normal order on purpose because the event table for test cases is not the _U table
-			return testCaseFieldsData?.ToBusinessObjects( TableID.TestModule, TableID.TestExecutable );
+			return testCaseFieldsData?.ToBusinessObjects( TableID.TestCases, TableID.TestCaseEvents );
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// A missing collection gives null rather than an empty list.
-			return TestRunFieldsData?.ToBusinessObjects( TableID.Run, TableID.EvRun );
+			return TestRunFieldsData?.ToBusinessObjects( TableID.TestRuns, TableID.TestRunEvents );
 		}
 	}
 }

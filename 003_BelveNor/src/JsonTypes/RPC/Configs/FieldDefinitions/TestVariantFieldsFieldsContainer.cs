@@ -14,7 +14,7 @@ namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 		public List<DALRINORFieldDefinition> ToBusinessObjects()
 		{
 			// note that this type is not in normal order on purpose because the event table for test variants is not the _U table
-			return testVariantFields?.ToBusinessObjects(TableID.UnitTest, TableID.UnitTest );
+			return testVariantFields?.ToBusinessObjects(TableID.TestVariantFields, TableID.TestVariantFields );
 		}
 	}
 }
