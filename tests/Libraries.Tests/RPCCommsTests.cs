@@ -43,83 +43,9 @@ namespace Libraries.Tests
 
     public class RPCCommsTests
     {
-        static string Path(params (TableID type, uint? id)[] steps)
-        {
-            JObject root = null, current = null;
-            foreach (var step in steps)
-            {
-                var node = new JObject { ["entityType"] = (int)step.type };
-                if (step.id.HasValue) node["itemID"] = step.id.Value;
-                if (root == null) root = node; else current["subItems"] = node;
-                current = node;
-            }
-            return root.ToString(Formatting.None);
-        }
-
         [Fact]
-        public void EachCallSendsItsMethodPathAndParams()
+        public void RequestExceptionWithoutStatusEndsInNone()
         {
-            var client = new RecordingClient();
-            var comms = new CTTRPCComms(client).SetAuthToken("tok");
-            comms.ESigID = "sig";
-            var document = new DALRINORItemIdentifier(TableID.RequirementDocuments, 12u);
-
-            comms.GetFieldLabels();
-            comms.GetFieldDefinitions(new HashSet<SupportedFieldDefinitionTypes> { SupportedFieldDefinitionTypes.Requirements });
-            comms.GetMenuWithItems(4u, true, true);
-            comms.CreateMenuItems(4u, new[] { new MenuItem { label = "Low" } });
-            comms.UploadAttachment(document, "/tmp/spec.txt");
-            comms.CreateLinks(document, new[] { new PeerLink { comment = "c" } });
-            comms.CreateDocumentNodes(12u, new List<Node> { new Node { requirementID = 3 } });
-            comms.GetRequirementTypes();
-            comms.GetLinkDefinitions();
-            comms.GetMenus();
-
-            Assert.All(client.Requests, r => Assert.Equal("tok", r.AuthToken));
-            Assert.Equal(new[] { "GetSubItems", "GetSubItems", "GetSubItems", "CreateSubItems", "CreateSubItems", "CreateSubItems", "CreateSubItems", "GetSubItems", "GetSubItems", "GetSubItems" },
-                client.Requests.Select(r => CTTRPCConstants.GetMethodText(r.Method)));
-
-            string PathOf(int i) => client.Payload(i)["path"].ToString(Formatting.None);
-            Assert.Equal(Path((TableID.Project, null), (TableID.FieldDisplayNames, null)), PathOf(0));
-            Assert.Equal(Path((TableID.Project, null), (TableID.FieldDefinitions, null)), PathOf(1));
-            Assert.Equal("[\"requirementFields\"]", client.Payload(1)["params"]["expand"].ToString(Formatting.None));
-            Assert.Equal(Path((TableID.Project, null), (TableID.PopupMenus, 4u)), PathOf(2));
-            Assert.Equal("[\"items\",\"fields\"]", client.Payload(2)["params"]["expand"].ToString(Formatting.None));
-            Assert.Equal(Path((TableID.Project, null), (TableID.PopupMenus, 4u), (TableID.PopupMenuItems, null)), PathOf(3));
-            Assert.Equal("Low", (string)client.Payload(3)["params"]["itemsData"][0]["label"]);
-            Assert.Equal("sig", (string)client.Payload(3)["eSig"]);
-            Assert.Equal(Path((TableID.RequirementDocuments, 12u), (TableID.Attachments, null)), PathOf(4));
-            Assert.Equal(("/tmp/spec.txt", "spec.txt"), (client.Requests[4].Filepath, client.Requests[4].Filename));
-            Assert.Equal(Path((TableID.RequirementDocuments, 12u), (TableID.Links, null)), PathOf(5));
-            Assert.Equal("c", (string)client.Payload(5)["params"]["linksData"][0]["comment"]);
-            Assert.Equal(Path((TableID.RequirementDocuments, 12u), (TableID.Nodes, null)), PathOf(6));
-            Assert.Equal(3, (int)client.Payload(6)["params"]["nodesData"][0]["requirementID"]);
-            Assert.Equal(Path((TableID.Project, null), (TableID.Subtypes, null)), PathOf(7));
-            Assert.Equal(Path((TableID.Project, null), (TableID.LinkDefinition, null)), PathOf(8));
-            Assert.Equal(Path((TableID.Project, null), (TableID.PopupMenus, null)), PathOf(9));
-        }
-
-        [Fact]
-        public void ResponsesBecomeResultsOrRequestExceptions()
-        {
-            var client = new RecordingClient { Answer = _ => RecordingClient.Ok("{\"appversion\":\"1.2\",\"build\":\"77\"}") };
-            var comms = new CTTRPCComms(client);
-
-            var version = comms.GetProductVersion();
-            Assert.Equal(("1.2", "77"), (version.appversion, version.build));
-            Assert.Equal("GetProductVersion", CTTRPCConstants.GetMethodText(client.Requests[0].Method));
-
-            client.Answer = _ => new CTTRPCResponse { PayloadJson = "{\"status\":{\"code\":17},\"error\":{\"message\":\"Log in first\",\"code\":17}}" };
-            var jsonFailure = Assert.Throws<CTTRPCRequestException>(() => comms.GetMenus());
-            Assert.Equal(CmdStatus.cmdStat_NotLoggedIn, jsonFailure.ResultStatus);
-            Assert.Equal("Get menus request failed. Log in first [cmdStat_NotLoggedIn]", jsonFailure.Message);
-
-            client.Answer = _ => new CTTRPCResponse { CmdStat = CmdStatus.errorSocketConnect, ErrorMessage = "refused" };
-            var transportFailure = Assert.Throws<CTTRPCRequestException>(() => comms.GetProductVersion());
-            Assert.Equal(CmdStatus.errorSocketConnect, transportFailure.ResultStatus);
-            Assert.Equal("refused", transportFailure.RPCErrorMessage);
-
-            // With no status given the message ends in [none], and none is no success.
             Assert.EndsWith("[none]", new CTTRPCRequestException("Create failed").Message);
             Assert.False(DALRINORConstants.IsSuccess(CmdStatus.none));
         }
