@@ -1,4 +1,5 @@
 using ReqIFExchange.Pages.ValidationReport;
+using Microsoft.AspNetCore.Mvc.Rendering;
 
 namespace AspNetCore
 {
