@@ -33,6 +33,7 @@ namespace Alrelia.TTVS
 			_commandManager = commandManager;
 			_windowManager = windowManager;
 			_solutionEvents = _application.Events.SolutionEvents;
+			_solutionEvents.Opened += HandleSolutionOpened;
 			
             // Create the interface object
 			InitializeInterface();
@@ -89,8 +90,8 @@ namespace Alrelia.TTVS
 			// The state captured here is what the finally block restores when no reconnect
 			// happens, so commands return to how they were before the solution opened.
 			CommandEnableState	commandState = _commandManager.CurrentEnableState;
-			WorkbookVisibility	wbVis = WorkbookVisibility.NotVisible;
-			AddTaskVisibility	atVis = AddTaskVisibility.NotVisible;
+			WorkbookVisibility	wbVis = _commandManager.CurrentWbVisState;
+			AddTaskVisibility	atVis = _commandManager.CurrentAtVisState;
 
 			// Disable all commands until we know whether we need to disconnect or not
 			_commandManager.UpdateCommandEnabling(CommandEnableState.DisableAll);
@@ -132,6 +133,10 @@ namespace Alrelia.TTVS
 					// including when the saved settings ask for no action.
 					if (WillSolutionOpenRequireDisconnect(_application.Solution.FullName, out loginInfo) == true)
 					{
+						// The task commands are shown again only if the new connection grants them.
+						wbVis = WorkbookVisibility.NotVisible;
+						atVis = AddTaskVisibility.NotVisible;
+
 						// Close windows
 						_windowManager.HideAllToolWindows();
 

@@ -1,8 +1,12 @@
-// Replacement for TTIntegrationDotNet, the maker's integration library that the Outlook add-in
-// calls: a small working version that keeps its connection and the items it receives in memory,
-// and writes one line per action to standard output. Its login comes from a settings file
-// (key=value lines): the path in the TTINTEGRATION_SETTINGS environment variable, else
-// TTIntegrationDotNet.settings beside this library. Keys: Server, Project, User.
+// Replacement for TTIntegrationDotNet, the maker's integration library that the Outlook add-in (v3)
+// and the Visual Studio package (v4) call: a small working version that keeps its connection and
+// the items it receives in memory, and writes one line per action to standard output. What a user
+// would answer in its dialogs comes from a settings file (key=value lines): the path in the
+// TTINTEGRATION_SETTINGS environment variable, else TTIntegrationDotNet.settings beside this
+// library. Keys: Server, Project, User (the login), SwitchProject, AttachToItem, View.Defect,
+// Add.Defect, View.Task, Add.Task (rights: true), DisconnectPrompt (Cancel), OptionsDialog (Cancel),
+// OptionsWorkspaceOpened, OptionsNoWorkspace, OptionsDefaultLogin and OptionsWorkspaceLogin
+// (solution|server|project|user), and Label.<field code> (the server's label of that code).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +14,7 @@ using System.Linq;
 
 namespace TTIntegrationDotNet
 {
-    public enum ErrorCode { NoError = 0, NotConnected = 1, InvalidParameter = 2 }
+    public enum ErrorCode { NoError = 0, ERROR_CODE_SUCCESS = 0, NotConnected = 1, InvalidParameter = 2, Cancelled = 3 }
     public enum HostApp { Outlook = 1, VisualStudio = 2 }
 
     /// <summary>Outlook's numbering of recipient kinds.</summary>
@@ -94,10 +98,10 @@ namespace TTIntegrationDotNet
     public static class TTVersionIndependent
     {
         /// <summary>The integration interface of the given version; versions above those known give null.</summary>
-        public static object GetVersionSpecificInterface(int version) => version <= 3 ? new TTIntegration() : null;
+        public static object GetVersionSpecificInterface(int version) => version <= 4 ? new TTIntegration() : null;
     }
 
-    public class TTIntegration : TTIntegration_v3
+    public partial class TTIntegration : TTIntegration_v3
     {
         /// <summary>The items of the connected server, shared by every interface in this process.</summary>
         public static List<HeldItem> Items { get; } = new List<HeldItem>();
