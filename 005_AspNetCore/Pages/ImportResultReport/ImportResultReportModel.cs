@@ -1,11 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using BelveNor;
-using BelveNor.Utility;
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.Configuration;
 using PELROBEXDotNetCore;
+using PELROBEXDotNetCore.Fields;
 using ReqIFExchange.Pages.Shared;
+using ReqIFExchange.Pages.ValidationReport.Models;
 
 namespace ReqIFExchange.Pages.ImportResultReport
 {
@@ -27,28 +27,14 @@ namespace ReqIFExchange.Pages.ImportResultReport
         public int LinkCount { get; set; }
     }
 
-    public class ImportResultReportModel : PageModel
+    public class ImportResultReportModel : DALRINORReqIFReportPageModel<DALRINORReqIFImportResultReportFile>
     {
-        readonly CTTRPCComms comms;
-        readonly IConfiguration configuration;
+        public ImportResultReportModel(CTTRPCComms comms, IConfiguration configuration) : base(comms, configuration, "Reports:ImportResult") { }
 
-        public ImportResultReportModel(CTTRPCComms comms, IConfiguration configuration) => (this.comms, this.configuration) = (comms, configuration);
-
-        public string ReportTimestamp { get; private set; }
-        public DALRINORReqIFReportSummaryModel ReportSummary { get; private set; }
         public DALRINORReqIFImportResultReportCountTableModel CountModel { get; private set; }
-        public DALRINORReqIFImportMessagesModel Messages { get; private set; }
 
-        public IActionResult OnGet()
+        protected override IEnumerable<DALRINORReqIFValidationReportImportStatus> Show(DALRINORReqIFImportResultReportFile report, DALRINORFieldLabelLookup labels)
         {
-            var report = DALRINORReqIFReportFile.Read<DALRINORReqIFImportResultReportFile>(configuration["Reports:ImportResult"]);
-            if (report == null)
-            {
-                return NotFound($"There is no import result report at {configuration["Reports:ImportResult"]}.");
-            }
-            var labels = DALRINORReqIFReportFile.Labels(comms);
-
-            ReportTimestamp = report.Created.ToString("yyyy-MM-dd HH:mm");
             CountModel = new DALRINORReqIFImportResultReportCountTableModel
             {
                 RequirementDocumentLabel = labels.GetUpperCasePlural(TableID.RequirementDocuments),
@@ -58,9 +44,7 @@ namespace ReqIFExchange.Pages.ImportResultReport
                 LinkLabel = labels.GetUpperCasePlural(TableID.Links),
                 LinkCount = report.LinksImported,
             };
-            Messages = new DALRINORReqIFImportMessagesModel(report.Messages);
-            ReportSummary = new DALRINORReqIFReportSummaryModel(report, new CTTRPCToken(comms.AuthToken).GetProjectName(), Enumerable.Empty<ReqIFExchange.Pages.ValidationReport.Models.DALRINORReqIFValidationReportImportStatus>());
-            return Page();
+            return Enumerable.Empty<DALRINORReqIFValidationReportImportStatus>();
         }
     }
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using BelveNor;
+using BelveNor.Utility;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
+using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using PELROBEXDotNetCore.Fields;
 using ReqIFExchange.Pages.ValidationReport.Models;
@@ -18,13 +21,42 @@ namespace ReqIFExchange.Pages.Shared
         public DateTimeOffset Created { get; set; }
         public List<DALRINORReqIFImportMessage> Messages { get; set; } = new List<DALRINORReqIFImportMessage>();
 
-        /// <summary>Reads a report file; a missing file gives null.</summary>
-        public static T Read<T>(string path) where T : DALRINORReqIFReportFile =>
-            File.Exists(path) ? JsonConvert.DeserializeObject<T>(File.ReadAllText(path)) : null;
+    }
 
-        /// <summary>The field labels of the connected server, for the item kinds a report names.</summary>
-        public static DALRINORFieldLabelLookup Labels(CTTRPCComms comms) =>
-            new DALRINORFieldLabelLookup(comms.GetFieldLabels().ToBusinessObjects());
+    /// <summary>
+    /// A report page: reads the report file that the setting names, then shows what Show computes
+    /// from it with the server's field labels, over the summary and the messages of the report.
+    /// </summary>
+    public abstract class DALRINORReqIFReportPageModel<TReport> : PageModel where TReport : DALRINORReqIFReportFile
+    {
+        readonly CTTRPCComms comms;
+        readonly IConfiguration configuration;
+        readonly string reportSetting;
+
+        protected DALRINORReqIFReportPageModel(CTTRPCComms comms, IConfiguration configuration, string reportSetting) =>
+            (this.comms, this.configuration, this.reportSetting) = (comms, configuration, reportSetting);
+
+        public string ReportTimestamp { get; private set; }
+        public DALRINORReqIFReportSummaryModel ReportSummary { get; private set; }
+        public DALRINORReqIFImportMessagesModel Messages { get; private set; }
+
+        /// <summary>Fills the page from the report and returns the statuses of its rows.</summary>
+        protected abstract IEnumerable<DALRINORReqIFValidationReportImportStatus> Show(TReport report, DALRINORFieldLabelLookup labels);
+
+        public IActionResult OnGet()
+        {
+            string path = configuration[reportSetting];
+            if (!System.IO.File.Exists(path))
+            {
+                return NotFound($"There is no report at {path}.");
+            }
+            var report = JsonConvert.DeserializeObject<TReport>(System.IO.File.ReadAllText(path));
+            var statuses = Show(report, new DALRINORFieldLabelLookup(comms.GetFieldLabels().ToBusinessObjects()));
+            ReportTimestamp = report.Created.ToString("yyyy-MM-dd HH:mm");
+            Messages = new DALRINORReqIFImportMessagesModel(report.Messages);
+            ReportSummary = new DALRINORReqIFReportSummaryModel(report, new CTTRPCToken(comms.AuthToken).GetProjectName(), statuses);
+            return Page();
+        }
     }
 
     public class DALRINORReqIFImportMessage

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using BelveNor;
-using BelveNor.Utility;
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.RazorPages;
 using Microsoft.Extensions.Configuration;
 using PELROBEXDotNetCore;
+using PELROBEXDotNetCore.Fields;
 using ReqIFExchange.Pages.Shared;
 using ReqIFExchange.Pages.ValidationReport.Models;
 
@@ -22,16 +20,10 @@ namespace ReqIFExchange.Pages.ValidationReport
         public List<DALRINORReqIFValidationReportUnmappedTypeModel> UnmappedTypes { get; set; } = new List<DALRINORReqIFValidationReportUnmappedTypeModel>();
     }
 
-    public class ValidationReportModel : PageModel
+    public class ValidationReportModel : DALRINORReqIFReportPageModel<DALRINORReqIFValidationReportFile>
     {
-        readonly CTTRPCComms comms;
-        readonly IConfiguration configuration;
+        public ValidationReportModel(CTTRPCComms comms, IConfiguration configuration) : base(comms, configuration, "Reports:Validation") { }
 
-        public ValidationReportModel(CTTRPCComms comms, IConfiguration configuration) => (this.comms, this.configuration) = (comms, configuration);
-
-        public string ReportTimestamp { get; private set; }
-        public DALRINORReqIFReportSummaryModel ReportSummary { get; private set; }
-        public DALRINORReqIFImportMessagesModel Messages { get; private set; }
         public IList<DALRINORReqIFValidationReportInvalidMappedTypeModel> InvalidTypeMappings { get; private set; }
         public IList<DALRINORReqIFValidationReportMappedFieldModel> DocumentTypeMapping { get; private set; }
         public IList<DALRINORReqIFValidationReportMappedTypeModel> DocumentMappings { get; private set; }
@@ -51,34 +43,22 @@ namespace ReqIFExchange.Pages.ValidationReport
         public bool HaveMessages => Messages.HaveData;
         public bool HaveAnyMappingData => HaveInvalidTypeMappings || HaveDocumentMappings || HaveRequirementMappings || HaveLinkMappings || HaveUnammpedTypes;
 
-        public IActionResult OnGet()
+        protected override IEnumerable<DALRINORReqIFValidationReportImportStatus> Show(DALRINORReqIFValidationReportFile report, DALRINORFieldLabelLookup labels)
         {
-            var report = DALRINORReqIFReportFile.Read<DALRINORReqIFValidationReportFile>(configuration["Reports:Validation"]);
-            if (report == null)
-            {
-                return NotFound($"There is no validation report at {configuration["Reports:Validation"]}.");
-            }
-            var labels = DALRINORReqIFReportFile.Labels(comms);
-
-            ReportTimestamp = report.Created.ToString("yyyy-MM-dd HH:mm");
             InvalidTypeMappings = report.InvalidTypes;
             DocumentTypeMapping = report.DocumentTypeFields;
             DocumentMappings = report.Documents;
             RequirementMappings = report.Requirements;
             LinkMappings = report.Links;
             UnamppedTypes = report.UnmappedTypes;
-            Messages = new DALRINORReqIFImportMessagesModel(report.Messages);
             DocumentMappingsLabel = labels.GetUpperCaseSingular(TableID.RequirementDocuments) + " Mappings";
             DocumentTypeMappingLabel = labels.GetUpperCaseSingular(TableID.RequirementDocuments) + " fields";
             DocumentMappingsDescription = $"Each ReqIF specification below becomes one {labels.GetLowerCaseSingular(TableID.RequirementDocuments)}, holding the {labels.GetLowerCasePlural(TableID.Requirements)} of the mappings that follow.";
             RequirementMappingsLabel = labels.GetUpperCaseSingular(TableID.Requirements) + " Mappings";
 
-            var statuses = report.InvalidTypes.Select(t => t.ImportStatus)
+            return report.InvalidTypes.Select(t => t.ImportStatus)
                 .Concat(report.Links.Select(l => l.ImportStatus))
                 .Concat(report.DocumentTypeFields.Concat(report.Documents.Concat(report.Requirements).SelectMany(t => t.MappedFields)).Select(f => f.ImportStatus));
-            ReportSummary = new DALRINORReqIFReportSummaryModel(report, new CTTRPCToken(comms.AuthToken).GetProjectName(), statuses);
-            return Page();
         }
-
     }
 }
