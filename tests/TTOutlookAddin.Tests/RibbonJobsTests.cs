@@ -21,9 +21,7 @@ namespace TTOutlookAddin.Tests
 
         public RibbonJobsTests()
         {
-            // One add-in per process, as the VSTO runtime loads it: the generated Globals are reset between tests.
-            foreach (string field in new[] { "_factory", "_DALRINOROutlookAddin" })
-                typeof(Globals).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            GeneratedGlobals.Reset();
             Settings.Default.Reset();
             TTIntegration.Items.Clear();
             File.WriteAllText(settingsFile, "Server=alm.test:99\nProject=Pumps\nUser=ann\nSwitchProject=Valves\n");
@@ -167,7 +165,7 @@ namespace TTOutlookAddin.Tests
             host.Shutdown();
             host = null;
 
-            new RibbonJobsTestsRestart().ResetGlobals();
+            GeneratedGlobals.Reset();
             Start();
             Assert.Equal("Pumps", TTIntegration.ConnectedProject);
             Assert.True(host.IsEnabled("btnDisconnect"));
@@ -192,9 +190,10 @@ namespace TTOutlookAddin.Tests
         }
     }
 
-    class RibbonJobsTestsRestart
+    static class GeneratedGlobals
     {
-        public void ResetGlobals()
+        /// <summary>One add-in per process, as the VSTO runtime loads it: the generated Globals are reset between starts.</summary>
+        public static void Reset()
         {
             foreach (string field in new[] { "_factory", "_DALRINOROutlookAddin" })
                 typeof(Globals).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

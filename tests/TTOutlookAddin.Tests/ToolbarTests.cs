@@ -17,7 +17,7 @@ namespace TTOutlookAddin.Tests
         [Fact]
         public void ToolbarPositionIsSavedAtShutdown()
         {
-            new RibbonJobsTestsRestart().ResetGlobals();
+            GeneratedGlobals.Reset();
             Settings.Default.Reset();
             var host = new OutlookHost("12.0.0.0");
             Assert.IsType<NotImplementedException>(Record.Exception(() => host.Start()));
