@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using BelveNor;
 using BelveNor.JsonTypes;
 using BelveNor.JsonTypes.RPC;
 using BelveNor.JsonTypes.RPC.Configs;
+using BelveNor.JsonTypes.RPC.Fields;
 using BelveNor.JsonTypes.RPC.Links;
 using BelveNor.JsonTypes.RPC.RM;
+using BelveNor.Responses;
 using BelveNor.Utility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -73,8 +76,14 @@ namespace Libraries.Tests
             var emitter = new CTTRPCAsyncItemProgressEmitter();
             emitter.ProgressChanged += (message, done, total) => progress.Add(done);
             var requirements = Requirements(251);
+            requirements[0].fields = new List<Field> { new DateField { label = "Due Date", date = new DateTimeOffset(2024, 3, 5, 0, 0, 0, TimeSpan.Zero) } };
 
-            var result = comms.CreateRequirements(requirements, default, emitter);
+            // Dates go out in the Gregorian calendar whatever the thread culture.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            CTTRPCAggregateCoreItemResults result;
+            try { result = comms.CreateRequirements(requirements, default, emitter); }
+            finally { CultureInfo.CurrentCulture = culture; }
 
             Assert.Equal(new[] { 250, 1 }, client.Requests.Select(r => ((JArray)JObject.Parse(r.PayloadJson)["requirements"]).Count));
             Assert.All(client.Requests, r => Assert.Equal("CreateItems", CTTRPCConstants.GetMethodText(r.Method)));
@@ -86,6 +95,12 @@ namespace Libraries.Tests
             Assert.Equal(250, failure.ItemIndex);
             Assert.Equal(250, result.CreationSuccesses.Count);
             Assert.Equal(1000u, requirements[0].id);
+            Assert.Contains("\"date\":\"2024-03-05\"", client.Requests[0].PayloadJson);
+
+            // The plain emitter adds each batch to its count, with or without a subscriber.
+            var plain = new CTTRPCItemProgressEmitter();
+            comms.CreateRequirements(Requirements(3), default, plain);
+            Assert.Equal(3u, plain.ProcessedItemCount);
         }
 
         [Fact]

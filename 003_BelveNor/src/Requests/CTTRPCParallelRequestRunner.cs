@@ -36,8 +36,17 @@ namespace BelveNor.Requests
                         continue;
                     }
                     // Waits for a free slot before starting each task. Cancelling stops only new
-                    // starts; tasks already started still finish.
-                    await throttler.WaitAsync(cancellationToken);
+                    // starts; tasks already started still finish, and release their slots before
+                    // the semaphore is disposed.
+                    try
+                    {
+                        await throttler.WaitAsync(cancellationToken);
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        await Task.WhenAll(allTasks);
+                        throw;
+                    }
                     allTasks.Add(Task.Run(async () =>
                     {
                         try

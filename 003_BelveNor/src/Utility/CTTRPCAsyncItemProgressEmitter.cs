@@ -21,12 +21,11 @@ namespace BelveNor.Utility
 
         /// <summary>
         /// Adds the increment and reports the running total, e.g. 3 then 2 report 3 and then 5.
-        /// ProgressChanged must have a subscriber, or raising it throws.
         /// </summary>
         public void EmitStatus(uint itemsProcessedSinceLastCall)
         {
             uint newlyProcessedItemCount = m_CurrentProgress.IncrementProgress(itemsProcessedSinceLastCall);
-            ProgressChanged(Message, newlyProcessedItemCount, TotalItemsToProcessCount);
+            ProgressChanged?.Invoke(Message, newlyProcessedItemCount, TotalItemsToProcessCount);
         }
 
         /// <summary>
@@ -38,7 +37,7 @@ namespace BelveNor.Utility
             m_CurrentProgress.SetProgress(totalItemsProcessed);
             Message                     = message;
             TotalItemsToProcessCount    = totalItemsToProcess;
-            ProgressChanged(message, totalItemsProcessed, totalItemsToProcess);
+            ProgressChanged?.Invoke(message, totalItemsProcessed, totalItemsToProcess);
         }
 
         private CTTRPCAsyncProgressCounter m_CurrentProgress = new CTTRPCAsyncProgressCounter();

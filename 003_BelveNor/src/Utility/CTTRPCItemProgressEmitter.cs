@@ -1,7 +1,7 @@
 namespace BelveNor.Utility
 {
     /// <summary>
-    /// Single-threaded emitter; the count only changes through the absolute EmitStatus or Reset.
+    /// Single-threaded emitter; the count changes through either EmitStatus or Reset.
     /// </summary>
     public class CTTRPCItemProgressEmitter : ITTItemProgressEmitter
     {
@@ -23,16 +23,16 @@ namespace BelveNor.Utility
             Message                     = message;
             ProcessedItemCount          = totalItemsProcessed;
             TotalItemsToProcessCount    = totalItemsToProcess;
-            ProgressChanged(message, totalItemsProcessed, totalItemsToProcess);
+            ProgressChanged?.Invoke(message, totalItemsProcessed, totalItemsToProcess);
         }
 
         /// <summary>
-        /// The argument is ignored and the stored totals are reported unchanged. ProgressChanged
-        /// must have a subscriber, or raising it throws.
+        /// Adds the argument to the processed count and reports the new totals.
         /// </summary>
         public void EmitStatus(uint newlyProcessedItemCount)
         {
-            ProgressChanged(Message, ProcessedItemCount, TotalItemsToProcessCount);
+            ProcessedItemCount += newlyProcessedItemCount;
+            ProgressChanged?.Invoke(Message, ProcessedItemCount, TotalItemsToProcessCount);
         }
     }
 }

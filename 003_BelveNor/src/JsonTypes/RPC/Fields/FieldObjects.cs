@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
+using System.Globalization;
 
 namespace BelveNor.JsonTypes.RPC.Fields
 {
@@ -27,9 +28,9 @@ namespace BelveNor.JsonTypes.RPC.Fields
         {
             if(value is DateTimeOffset timeOffset)
             {
-                // The offset and time of day are dropped, so only the local calendar date of the
-                // value is kept.
-                var strValue = timeOffset.ToString("yyyy-MM-dd");
+                // The offset and time of day are dropped, so only the Gregorian calendar date of
+                // the value is kept, whatever the thread culture.
+                var strValue = timeOffset.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 writer.WriteValue(strValue);
             }
             else
