@@ -1,10 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using PELROBEXDotNetCore;
 using PELROBEXDotNetCore.Constants;
 using PELROBEXDotNetCore.Extensions;
 using PELROBEXDotNetCore.Fields;
 using PELROBEXDotNetCore.Fields.Menus;
+using PELROBEXDotNetCore.Helpers;
 using PELROBEXDotNetCore.Links;
 using PELROBEXDotNetCore.RM;
 using PELROBEXDotNetCore.Security;
@@ -85,6 +88,7 @@ namespace Libraries.Tests
             Assert.Same(named, fields.GetFieldDefinition(new DALRINORCompositeFieldIdentifier(TableID.Requirements, 8)));
             Assert.Null(fields.GetFieldDefinition(TableID.Requirements, "OLD"));
             Assert.Null(fields.GetFieldDefinition(TableID.Defects, "SUMMARY"));
+            Assert.Equal(new[] { summary, named }, fields.GetFieldDefinitions(new DALRINORFieldDefinitionFilter(TableID.Requirements)));
 
             var menu = new DALRINORMenu { Name = "Priority", Id = 4u, MenuItems = { new DALRINORMenuItem(1u, "High") } };
             var menus = new DALRINORMenuLookup(new List<DALRINORMenu> { menu });
@@ -102,6 +106,24 @@ namespace Libraries.Tests
             var types = new DALRINORRequirementTypeLookup(new List<DALRINORRequirementType> { type });
             Assert.Same(type, types.GetRequirementTypeByName("Functional"));
             Assert.Same(type, types.GetRequirementTypeByIdentifier(new DALRINORTypeIdentifier(TableID.Subtypes, 3u)));
+        }
+
+        [Fact]
+        public void SingleInstanceReleasesAMutexItTookOverAbandoned()
+        {
+            string id = Guid.NewGuid().ToString();
+            // The first holder's thread ends without disposing it.
+            var holder = new Thread(() => new DALRINORSingleSystemInstance(0, id));
+            holder.Start();
+            holder.Join();
+
+            new DALRINORSingleSystemInstance(1000, id).Dispose();
+
+            Exception next = null;
+            var after = new Thread(() => { try { new DALRINORSingleSystemInstance(0, id).Dispose(); } catch (Exception e) { next = e; } });
+            after.Start();
+            after.Join();
+            Assert.Null(next);
         }
 
         [Fact]

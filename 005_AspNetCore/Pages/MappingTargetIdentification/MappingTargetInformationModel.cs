@@ -129,7 +129,6 @@ namespace ReqIFExchange.Pages.MappingTargetIdentification
         {
             var entity = new DALRINORReqIFTargetEntity { EntityName = labels.GetUpperCaseSingular(table), TypeIdentifier = new ReqIFTypeIdentifier(kind) };
             entity.TargetFields = fields.GetFieldDefinitions(new DALRINORFieldDefinitionFilter(table) { IncludeReadonly = false })
-                .Where(definition => !definition.IsDeleted)
                 .Select(definition =>
                 {
                     var field = definition is DALRINORFieldDefinitionMenu menu && menus.GetMenuByID(menu.MenuID) != null

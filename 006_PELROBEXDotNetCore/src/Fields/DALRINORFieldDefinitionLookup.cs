@@ -65,9 +65,9 @@ namespace PELROBEXDotNetCore.Fields
 
         public IEnumerable<DALRINORFieldDefinition> GetFieldDefinitions(DALRINORFieldDefinitionFilter fieldFilter)
         {
-            // Deleted fields are not removed here, so only the filter decides what is returned.
+            // Deleted fields are left out, as in every other lookup; the filter decides the rest.
             return this.fieldDefinitions
-                .Where(fieldDefinition => fieldFilter.DoesFieldPassFilter(fieldDefinition));
+                .Where(fieldDefinition => !fieldDefinition.IsDeleted && fieldFilter.DoesFieldPassFilter(fieldDefinition));
         }
 
         private void Reindex()

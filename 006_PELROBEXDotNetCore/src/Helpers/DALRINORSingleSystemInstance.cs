@@ -30,15 +30,17 @@ namespace PELROBEXDotNetCore.Helpers
                     hasHandle = mutex.WaitOne(timeOut, false);
 
                 // Throws when the wait runs out, so the object only exists after the mutex was
-                // gained or found abandoned.
+                // gained or found abandoned; the mutex handle is closed first.
                 if (!hasHandle)
+                {
+                    mutex.Dispose();
                     throw new TimeoutException("Timeout waiting for exclusive access on DALRINORSingleSystemInstance");
+                }
             }
             catch (AbandonedMutexException)
             {
-                // An abandoned mutex is now owned by this thread, but hasHandle stays false, so
-                // Dispose will not release it.
-                hasHandle = false;
+                // An abandoned mutex is now owned by this thread, so Dispose must release it.
+                hasHandle = true;
             }
         }
 
