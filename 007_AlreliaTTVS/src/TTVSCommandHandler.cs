@@ -604,6 +604,7 @@ namespace Alrelia.TTVS
 		{
 			// Update the view of the data
 			CommandEnableState	commandState = _commandManager.CurrentEnableState;
+			bool				modelessDisabled = false;
 			
 			// Prevent re-entrance
 			_commandManager.UpdateCommandEnabling(CommandEnableState.DisableAll);
@@ -620,6 +621,7 @@ namespace Alrelia.TTVS
 					// Modeless IDE windows are suspended while the add window is opened; the
 					// finally block turns them back on, even if OpenAddWin throws.
 					_uiShell.EnableModeless(0);
+					modelessDisabled = true;
 					_interface.OpenAddWin(info, _windowManager.GetParentWindowHandle(), ref windowID);
 				}
 				else
@@ -633,7 +635,10 @@ namespace Alrelia.TTVS
 			}
 			finally
 			{
-			  _uiShell.EnableModeless(1);
+			  if (modelessDisabled)
+			  {
+				  _uiShell.EnableModeless(1);
+			  }
 			
 				// Restore commands enabling state
 				_commandManager.UpdateCommandEnabling(commandState);

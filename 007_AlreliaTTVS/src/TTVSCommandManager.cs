@@ -118,7 +118,7 @@ namespace Alrelia.TTVS
 		{
 			// Any command invoked after this point does nothing, because every handler checks
 			// _handler for null.
-			_handler.Dispose();
+			_handler?.Dispose();
 			_handler = null;
 			_application = null;
 			GC.SuppressFinalize(this);
@@ -140,7 +140,7 @@ namespace Alrelia.TTVS
 
 			if (_commandDisconnect != null)
 			{
-				_commandDisconnect.Enabled = (state == CommandEnableState.EnableForDisconnected || state == CommandEnableState.EnableForConnected);
+				_commandDisconnect.Enabled = (state == CommandEnableState.EnableForConnected);
 			}
 
 			if (_commandDefectList != null)
@@ -261,7 +261,7 @@ namespace Alrelia.TTVS
 			catch(Exception exception)
 			{
 			  // Prevent this exception from flagging an error in the internal event log
-			  System.Diagnostics.Debug.WriteLine("Exception: {0}", exception.Message);
+			  System.Diagnostics.Debug.WriteLine("Exception: " + exception.Message);
 			}
 			
 			// Set text for defect list command
