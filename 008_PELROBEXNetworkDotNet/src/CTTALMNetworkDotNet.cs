@@ -98,8 +98,6 @@ public class CTTRPCRequest
     internal void PopulateNativeRequest(ref RPCRequestInfo requestInfo)
     {
         requestInfo.m_AuthToken = PELROBEXNetworkAPI.PtrToUTF8FromString(AuthToken);
-        // GetMethodText throws KeyNotFoundException for GetProjectList, which has no entry in
-        // RPCMethodMap.
         requestInfo.m_RPCMethodName = PELROBEXNetworkAPI.PtrToUTF8FromString(CTTRPCConstants.GetMethodText(Method));
 
         // The 32-bit ID widens to the 64-bit native field without loss.
@@ -321,11 +319,11 @@ internal static class PELROBEXNetworkAPI
 public class CTTRPCConstants
 {
     /// <summary>
-    /// GetProjectList has no entry here, and the method text does not always match the enum name,
-    /// e.g. GetItemList maps to "GetItems".
+    /// The method text does not always match the enum name, e.g. GetItemList maps to "GetItems".
     /// </summary>
     public static readonly Dictionary<CTTRPCMethod, string> RPCMethodMap
         = new Dictionary<CTTRPCMethod, string>() {
+            { CTTRPCMethod.GetProjectList, "GetProjects" },
             { CTTRPCMethod.GetAuthToken, "GetAuthToken" },
             { CTTRPCMethod.GetItemList, "GetItems" },
             

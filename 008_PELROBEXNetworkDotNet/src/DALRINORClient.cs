@@ -63,6 +63,7 @@ public class DALRINORClient : ITTClient {
     /// </summary>
     DALRINORServerConnectionInfo serverInfo = new DALRINORServerConnectionInfo("localhost", 99, null);
     string tempDirectory = string.Empty;
+    readonly object tempDirectoryLock = new object();
 
     public DALRINORClient(DALRINORServerConnectionInfo connectionInfo, DALRINORRequestClientType clientType, string tempDirectory = null) {
         // The setter locks the old instance and then replaces it, so the lock object changes with
@@ -70,8 +71,7 @@ public class DALRINORClient : ITTClient {
         ServerInfo = connectionInfo;
 
         this.clientType = clientType;
-        // A null argument falls back to the system temp path; setting null later makes the next
-        // lock throw.
+        // A null argument falls back to the system temp path.
         TempDirectory = tempDirectory ?? System.IO.Path.GetTempPath();
     }
 
@@ -97,9 +97,7 @@ public class DALRINORClient : ITTClient {
         get {
             string tempDirCopy = null;
 
-            // The lock is taken on the string instance itself, and that instance changes on every
-            // assignment.
-            lock(tempDirectory) {
+            lock(tempDirectoryLock) {
                 tempDirCopy = tempDirectory;
             }
 
@@ -107,7 +105,7 @@ public class DALRINORClient : ITTClient {
         }
 
         set {
-            lock(tempDirectory) {
+            lock(tempDirectoryLock) {
                 tempDirectory = value;
             }
         }

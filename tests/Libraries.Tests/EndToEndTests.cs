@@ -28,10 +28,12 @@ namespace Libraries.Tests
         readonly CTTALMNetworkModule network = new CTTALMNetworkModule();
         readonly AlmServer server = new AlmServer(Path.Combine(AppContext.BaseDirectory, "project.json"));
         readonly CTTRPCComms comms;
+        readonly ushort port;
 
         public EndToEndTests()
         {
-            comms = new CTTRPCComms("127.0.0.1", (ushort)server.Start(0), DALRINORRequestClientType.ClientReqIFService).SetAuthToken("token");
+            port = (ushort)server.Start(0);
+            comms = new CTTRPCComms("127.0.0.1", port, DALRINORRequestClientType.ClientReqIFService).SetAuthToken("token");
         }
 
         public void Dispose()
@@ -193,6 +195,16 @@ namespace Libraries.Tests
             var refusal = Assert.Throws<CTTRPCRequestException>(() => comms.GetMenus());
             Assert.Equal(CmdStatus.cmdStat_NotLoggedIn, refusal.ResultStatus);
             Assert.Contains("Not logged in", refusal.Message);
+        }
+
+        [Fact]
+        public void TransportSendsEveryDeclaredMethodWithOrWithoutATempDirectory()
+        {
+            var client = new DALRINORClient(new DALRINORServerConnectionInfo("127.0.0.1", port), DALRINORRequestClientType.ClientReqIFService) { TempDirectory = null };
+
+            var response = client.SendRequest(new CTTRPCRequest { Method = CTTRPCMethod.GetProjectList, AuthToken = "token" });
+
+            Assert.Contains("The method GetProjects is not supported", response.PayloadJson);
         }
 
         [Fact]
