@@ -244,9 +244,9 @@ namespace TTOutlookAddin
                     mail = Application.ActiveExplorer().Selection[1] as Outlook.MailItem;
                     if (mail != null)
                     {
-                        FileAttachmentInfoCollection_v1 attachments = GetAttachmentListForMailItem(mail);
                         if (m_bConnected)
                         {
+                            FileAttachmentInfoCollection_v1 attachments = GetAttachmentListForMailItem(mail);
                             EmailInfo_v1 email = new EmailInfo_v1();
                             email.FromAddress = GetSenderSMTPAddress(mail);
                             email.Subject = mail.Subject;
@@ -279,8 +279,8 @@ namespace TTOutlookAddin
                         }
                         else
                         {
-                            // When not connected, nothing is sent and only the button states are
-                            // refreshed.
+                            // When not connected, nothing is saved or sent and only the button
+                            // states are refreshed.
                             CurrentExplorer_Event();
                         }
                     }

@@ -48,6 +48,7 @@ namespace TTOutlookAddin
         public static int GetExplorerWindowHandle(Microsoft.Office.Interop.Outlook.Explorer explorer)
         {
             IntPtr pUnk = IntPtr.Zero;
+            IntPtr pExplorerUnk = IntPtr.Zero;
             IntPtr oleWindow = IntPtr.Zero;
 
             // The IID comes from the Guid attribute on IOleWindow below.
@@ -56,7 +57,8 @@ namespace TTOutlookAddin
             try
             {
                 // Any nonzero HRESULT skips GetWindow and leaves oleWindow at zero.
-                int hresult = System.Runtime.InteropServices.Marshal.QueryInterface(System.Runtime.InteropServices.Marshal.GetIUnknownForObject(explorer), ref guid, out pUnk);
+                pExplorerUnk = System.Runtime.InteropServices.Marshal.GetIUnknownForObject(explorer);
+                int hresult = System.Runtime.InteropServices.Marshal.QueryInterface(pExplorerUnk, ref guid, out pUnk);
                 if (hresult == 0)
                 {
                     oleWindowFromIUnknown = (IOleWindow)System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(pUnk);
@@ -71,6 +73,15 @@ namespace TTOutlookAddin
                 if (oleWindowFromIUnknown != null)
                 {
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(oleWindowFromIUnknown);
+                }
+                // Both pointers were counted for this call, so both are released.
+                if (pUnk != IntPtr.Zero)
+                {
+                    System.Runtime.InteropServices.Marshal.Release(pUnk);
+                }
+                if (pExplorerUnk != IntPtr.Zero)
+                {
+                    System.Runtime.InteropServices.Marshal.Release(pExplorerUnk);
                 }
             }
             // Returns 0 when no window was obtained, so callers must treat 0 as no handle.
