@@ -97,6 +97,12 @@ namespace Libraries.Tests
             Assert.Equal(1000u, requirements[0].id);
             Assert.Contains("\"date\":\"2024-03-05\"", client.Requests[0].PayloadJson);
 
+            // A merged aggregate keeps its failures and successes on their own items.
+            var merged = new CTTRPCAggregateCoreItemResults(Requirements(2), new CTTRPCBulkCoreItemsResult { requirements = { new CoreItemStub { id = 1 }, new CoreItemStub { id = 2 } } });
+            merged.MergeInResult(new CTTRPCAggregateCoreItemResults(Requirements(2), new CTTRPCBulkCoreItemsResult("refused", 1) { requirements = { new CoreItemStub { id = 3 } } }));
+            Assert.Equal(2, Assert.Single(merged.CreationFailures).ItemIndex);
+            Assert.Equal(new[] { 0, 1, 3 }, merged.CreationSuccesses.Select(success => success.ItemIndex));
+
             // The plain emitter adds each batch to its count, with or without a subscriber.
             var plain = new CTTRPCItemProgressEmitter();
             comms.CreateRequirements(Requirements(3), default, plain);

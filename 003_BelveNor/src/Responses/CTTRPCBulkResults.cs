@@ -5,6 +5,7 @@ using BelveNor.JsonTypes.RPC.Links;
 using BelveNor.Utility;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// These classes represent the results of processing a bulk RPC response.  base classes and/or methods
@@ -191,9 +192,11 @@ namespace BelveNor.Responses
 
         public void MergeInResult(CTTRPCAggregatedItemResults<T_SENT, T_RETURN> otherAggregatedResult)
         {
+            // The other result's indexes count from its own first item, which follows the items here.
+            int firstIndex = originalItems.Count;
             originalItems.AddRange(otherAggregatedResult.originalItems);
-            AddFailures(otherAggregatedResult.failedItems);
-            AddSuccesses(otherAggregatedResult.succeededItems);
+            AddFailures(otherAggregatedResult.failedItems.Select(failure => new CTTRPCItemFailure(failure.Item, firstIndex + failure.ItemIndex, failure.Error) { RPCErrorToReport = failure.RPCErrorToReport }).ToList());
+            AddSuccesses(otherAggregatedResult.succeededItems.Select(success => new CTTRPCItemSuccess<T_SENT, T_RETURN>((T_SENT)success.Item, firstIndex + success.ItemIndex, success.RPCStub)).ToList());
         }
 
         private List<T_SENT> originalItems = new List<T_SENT>();
