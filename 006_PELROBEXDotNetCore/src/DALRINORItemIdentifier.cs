@@ -7,19 +7,19 @@ namespace PELROBEXDotNetCore
     {
         /// <summary> Parameterless constructor </summary>
         public DALRINORItemIdentifier()
-            : this(TableID.INVALID_TABLE_ID, (Constants.RecordID)0u, (Constants.RecordID)0u)
+            : this(TableID.INVALID_TABLE_ID, Constants.RecordID.NOT_SET_RECORD_ID, Constants.RecordID.NOT_SET_RECORD_ID)
         {
         }
 
         /// <summary> Constructs an PELROBEX item identifier </summary>
         public DALRINORItemIdentifier(TableID entityType)
-            : this(entityType, (Constants.RecordID)0u, (Constants.RecordID)0u)
+            : this(entityType, Constants.RecordID.NOT_SET_RECORD_ID, Constants.RecordID.NOT_SET_RECORD_ID)
         {
         }
 
         /// <summary> Constructs an PELROBEX item identifier </summary>
         public DALRINORItemIdentifier(TableID entityType, Constants.RecordID recordID)
-            : this(entityType, recordID, (Constants.RecordID)0u)
+            : this(entityType, recordID, Constants.RecordID.NOT_SET_RECORD_ID)
         {
         }
 

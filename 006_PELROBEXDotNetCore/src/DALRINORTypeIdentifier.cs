@@ -9,7 +9,7 @@ namespace PELROBEXDotNetCore
         public TableID EntityType { get; set; }
 
         /// <summary> Subtype ID, if applicable </summary>
-        public Constants.RecordID SubtypeID { get; set; } = (Constants.RecordID)0u;
+        public Constants.RecordID SubtypeID { get; set; } = Constants.RecordID.NOT_SET_RECORD_ID;
         
         /// <summary> Subtype name, if applicable </summary>
         public string TypeDisplayName { get; set; } = string.Empty;
@@ -21,7 +21,7 @@ namespace PELROBEXDotNetCore
 
         /// <summary> Constructor for targeting the root type of an entity </summary>
         public DALRINORTypeIdentifier(TableID entityType)
-            : this(entityType, (Constants.RecordID)0u, string.Empty)
+            : this(entityType, Constants.RecordID.NOT_SET_RECORD_ID, string.Empty)
         {
         }
 

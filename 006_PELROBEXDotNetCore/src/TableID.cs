@@ -1,5 +1,3 @@
-using PELROBEXDotNetCore.Fields;
-
 namespace PELROBEXDotNetCore
 {
     /// <summary>

@@ -39,7 +39,7 @@ namespace PELROBEXDotNetCore.Constants
         {
             // Copies the value only; a null argument throws NullReferenceException through the
             // implicit conversion.
-            ID = (uint)inRecordID;
+            ID = inRecordID;
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace PELROBEXDotNetCore.Constants
         {
             // Valid range is 1 to 0x7ffffffe; the upper bound is exclusive, so MAX_RECORD_ID
             // itself is rejected. Null is invalid.
-            return inRecordID != null && (uint)inRecordID >= MIN_RECORD_ID && (uint)inRecordID < MAX_RECORD_ID;
+            return inRecordID != null && inRecordID >= MIN_RECORD_ID && inRecordID < MAX_RECORD_ID;
         }
 
         /// <summary>

@@ -18,8 +18,7 @@ namespace PELROBEXDotNetCore.Fields
             bool multiSelectEnabled)
             : base(id, fieldCode, label, longName, isCustom, isDeleted, isEditable)
         {
-            // The unsigned menu ID is cast straight to the record ID type.
-            this.MenuID = (Constants.RecordID)menuID;
+            this.MenuID = menuID;
             this.MultiSelectEnabled = multiSelectEnabled;
         }
 

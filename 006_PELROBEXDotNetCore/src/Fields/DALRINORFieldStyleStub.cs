@@ -4,8 +4,8 @@ namespace PELROBEXDotNetCore.Fields
 	{
 		public string Name { get; set; }
 		/// <summary>
-		/// Defaults to the largest uint value cast to a record ID.
+		/// Defaults to the invalid record ID.
 		/// </summary>
-		public Constants.RecordID Id { get; set; } = (Constants.RecordID)uint.MaxValue;
+		public Constants.RecordID Id { get; set; } = Constants.RecordID.INVALID_RECORD_ID;
 	}
 }

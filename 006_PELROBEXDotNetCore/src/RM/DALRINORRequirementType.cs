@@ -5,7 +5,7 @@ namespace PELROBEXDotNetCore.RM
     /// </summary>
     public class DALRINORRequirementType
     {
-        private readonly Constants.RecordID recordID = (Constants.RecordID)0u;
+        private readonly Constants.RecordID recordID;
 
         public bool Active { get; set; } = true;
 

@@ -37,7 +37,7 @@ namespace PELROBEXDotNetCore.Security
         }
         
         /// <summary> Subtype restriction </summary>
-        public Constants.RecordID SubType { get; set; } = (Constants.RecordID)0u;
+        public Constants.RecordID SubType { get; set; } = Constants.RecordID.NOT_SET_RECORD_ID;
 
         /// <summary>
         /// Dictionary.Add throws if this mode is already set; MergeRestrictions is the way to

@@ -18,7 +18,7 @@ namespace PELROBEXDotNetCore.Security
         /// </summary>
         public void AddFieldSecurities(IEnumerable<DALRINORJsonFieldSecurity> fieldSecurities, Constants.RecordID subType = null)
         {
-            subType = subType ?? (Constants.RecordID)0u;
+            subType = subType ?? Constants.RecordID.NOT_SET_RECORD_ID;
             foreach (var jsonFieldSecurity in fieldSecurities)
             {
                 var fieldSecurity = new DALRINORFieldSecurity()
@@ -67,7 +67,7 @@ namespace PELROBEXDotNetCore.Security
         public DALRINORFieldSecurity GetFieldSecurity(DALRINORCompositeFieldIdentifier fieldIdentifier, Constants.RecordID subType = null)
         {
             DALRINORFieldSecurity fieldSecurity = null;
-            subType = subType ?? (Constants.RecordID)0u;
+            subType = subType ?? Constants.RecordID.NOT_SET_RECORD_ID;
             // A null subtype is looked up as subtype 0.
             DALRINORTypeIdentifier identifier = new DALRINORTypeIdentifier(fieldIdentifier.EntityType, subType);
 
@@ -77,7 +77,7 @@ namespace PELROBEXDotNetCore.Security
             {
                 securityDictionary.TryGetValue(fieldIdentifier.Id, out fieldSecurity);
             }
-            else if (identifier.SubtypeID != (Constants.RecordID)0u)
+            else if (identifier.SubtypeID != Constants.RecordID.NOT_SET_RECORD_ID)
             {
                 // Falls back to the entity-wide subtype 0 only when the subtype has no table at
                 // all; this recurses at most once.

@@ -13,7 +13,7 @@ namespace PELROBEXDotNetCore.Security
         {
             // Result is the subtype entry if there is one, else the subtype 0 entry, else false.
             bool retVal;
-            subTypeID = subTypeID ?? (Constants.RecordID)0u;
+            subTypeID = subTypeID ?? Constants.RecordID.NOT_SET_RECORD_ID;
 
             // The key pairs command and subtype, so one command can differ per subtype.
             if (!UserSecurity.TryGetValue((commandSecurity, subTypeID), out retVal))
@@ -21,7 +21,7 @@ namespace PELROBEXDotNetCore.Security
                 // Follow this logic:
                 // if there's no security defined for this subtype, see if there's a default security for the security type used to
                 // create the subtype.  If there's no default, the user will not have security by default.
-                if (subTypeID != (Constants.RecordID)0u)
+                if (subTypeID != Constants.RecordID.NOT_SET_RECORD_ID)
                 {
                     // Recurses once with subtype 0; that call cannot recurse again.
                     retVal = CanUserDo(commandSecurity);
@@ -40,7 +40,7 @@ namespace PELROBEXDotNetCore.Security
         public void AddSecurityOptions(IList<bool> securityOptions, Constants.RecordID subTypeID = null)
         {
             // Null stores the options as the subtype 0 defaults that other subtypes fall back to.
-            subTypeID = subTypeID ?? (Constants.RecordID)0u;
+            subTypeID = subTypeID ?? Constants.RecordID.NOT_SET_RECORD_ID;
 
             for (int i = 0; i < securityOptions.Count; ++i)
             {
