@@ -1,5 +1,5 @@
 // Example for the libraries: 003's CTTRPCComms over 008's transport, against the ALM server
-// stand-in, with 006's lookups built from what comes back.
+// stand-in, with the core library's lookups built from what comes back.
 //   dotnet run --project examples/RpcExample -- <port> [auth token]
 using System;
 using System.Collections.Generic;

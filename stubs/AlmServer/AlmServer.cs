@@ -19,7 +19,7 @@ namespace AlmServerStandIn
 {
     public class AlmServer : IDisposable
     {
-        // Status codes and table ids, as 006's CmdStatus and TableID number them.
+        // Status codes and table ids, as the core library's CmdStatus and TableID number them.
         const uint OK = 0, RecordNotFound = 6, InvalidParameter = 11, UnsupportedCommand = 15, NotLoggedIn = 17, PartialContent = 2029;
         const long Project = 1886547818, FieldDisplayNames = 1718379630, FieldDefinitions = 1717855590, Subtypes = 1937072756,
             LinkDefinition = 1818519150, PopupMenus = 1915760692, PopupMenuItems = 1915760693, Attachments = 1635017576,

@@ -43,7 +43,7 @@ typedef struct {
     uint32_t m_CmdStatus;
 } RPCResponseInfo;
 
-/* CmdStatus values of 006 for transport failures. */
+/* CmdStatus values of the core library for transport failures. */
 enum {
     cmdStat_OK = 0,
     cmdStat_InvalidParameter = 11,
