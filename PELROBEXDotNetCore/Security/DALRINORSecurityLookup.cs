@@ -46,7 +46,7 @@ namespace PELROBEXDotNetCore.Security
             {
                 // The list is positional: index 0 is command value 1, so commands are numbered
                 // from 1 and their order must match the enum.
-                var securityOption = (DALRINORCommandSecurity)(i + 1);
+                var securityOption = DALRINORCommandSecurity.FirstCommand + i;
                 // If there's a duplicate entry for the command security element on the subtype, whatever the last entry is will be respected.
                 var result = securityOptions[i];
 
