@@ -1,6 +1,6 @@
 /*
- * Stand-in for the native PELROBEXNetwork.dll that 008_PELROBEXNetworkDotNet calls through
- * DllImport: the nine exported functions, with the request and response layouts of 008's
+ * Stand-in for the native PELROBEXNetwork.dll that PELROBEXNetworkDotNet calls through
+ * DllImport: the nine exported functions, with the request and response layouts of its
  * RPCRequestInfo and RPCResponseInfo.
  *
  * SendRPCRequest opens a TCP connection to the request's server address and port and sends, each
