@@ -345,9 +345,9 @@ namespace BelveNor {
             // empty aggregate over the empty input is returned.
             if (coreItems.Any()) {
 
-                // Items go to the server in batches of at most 250, one request per batch. For
-                // example, 600 requirements give three requests of 250, 250 and 100.
-                IList<IList<CoreItem>> batches = coreItems.Partition(250);
+                // Items go to the server in batches of at most MaxItemListSize (250), one request
+                // per batch. For example, 600 requirements give three requests of 250, 250 and 100.
+                IList<IList<CoreItem>> batches = coreItems.Partition(CTTRPCJsonConstants.MaxItemListSize);
 
                 if (progressEmitter != null) {
                     progressEmitter.TotalItemsToProcessCount = (uint)coreItems.Count;

@@ -4,7 +4,7 @@ using PELROBEXNetworkDotNet.Constants;
 namespace BelveNor.Requests
 {
     /// <summary>
-    /// A helper class to build requests that create items in bulk via the create_recs RPC method.
+    /// A helper class to build requests that create items in bulk via the CreateItems RPC method.
     /// </summary>
     public class CTTRPCCreateItemsRequestBuilder : CTTRPCRequestBuilder<CTTRPCCreateItemsRequestBuilder>
     {

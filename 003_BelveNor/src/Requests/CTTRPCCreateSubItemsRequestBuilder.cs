@@ -5,7 +5,7 @@ using System.IO;
 namespace BelveNor.Requests
 {
     /// <summary>
-    /// Builder for create_subrecs; can attach a file to upload with the request.
+    /// Builder for CreateSubItems; can attach a file to upload with the request.
     /// </summary>
     internal class CTTRPCCreateSubItemsRequestBuilder : CTTRPCSubItemsRequestBuilder<CTTRPCCreateSubItemsRequestBuilder>
     {

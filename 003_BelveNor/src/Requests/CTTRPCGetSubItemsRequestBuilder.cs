@@ -3,7 +3,7 @@ using PELROBEXNetworkDotNet.Constants;
 namespace BelveNor.Requests
 {
     /// <summary>
-    /// Builder for get_subrecs; writes the sub-item path into the parameters before building.
+    /// Builder for GetSubItems; writes the sub-item path into the parameters before building.
     /// </summary>
     public class CTTRPCGetSubItemsRequestBuilder : CTTRPCSubItemsRequestBuilder<CTTRPCGetSubItemsRequestBuilder>
     {

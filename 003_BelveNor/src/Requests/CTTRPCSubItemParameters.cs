@@ -6,7 +6,7 @@ using System.Timers;
 namespace BelveNor.Requests
 {
     /// <summary>
-    /// This structure contains all of the parameters of a request PELROBEX RPC get_subrecs and create_subrecs requests.
+    /// This structure contains all of the parameters of a request PELROBEX RPC GetSubItems and CreateSubItems requests.
     /// </summary>
     public class CTTRPCSubItemParameters
     {

@@ -28,7 +28,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 			// The table comes from itemType, and a missing id gives an identifier with a null
 			// record ID rather than failing.
 			TableID table = ItemTypeToTableID();
-			return new DALRINORFieldLabel( new DALRINORItemIdentifier( table, id.HasValue ? (RecordID)id.Value : null ), (DALRINORFieldCode)fieldCode, originalValue, value, description );
+			return new DALRINORFieldLabel( new DALRINORItemIdentifier( table, id.HasValue ? (RecordID)id.Value : null ), fieldCode, originalValue, value, description );
 		}
 
 		/// <summary>
@@ -37,8 +37,8 @@ namespace BelveNor.JsonTypes.RPC.Configs
 		/// <returns>the item type as a business table ID</returns>
 		private TableID ItemTypeToTableID()
 		{
-			// Item types not listed below fall through and keep this zero table value.
-			TableID table = (TableID)0;
+			// Item types not listed below fall through and keep the invalid table value.
+			TableID table = TableID.INVALID_TABLE_ID;
 			switch( itemType )
 			{
 				case FieldLabelItemType.issues:
@@ -56,7 +56,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 				case FieldLabelItemType.documents:
 					table = TableID.RequirementDocuments;
 					break;
-				// allTypes maps to Unknown, so such a label is not tied to one table.
+				// allTypes maps to AllTypes, so such a label is not tied to one table.
 				case FieldLabelItemType.allTypes:
 					table = TableID.AllTypes;
 					break;

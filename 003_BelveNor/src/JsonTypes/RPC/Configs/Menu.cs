@@ -31,7 +31,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 		{
 			// A null id throws InvalidOperationException, so every menu must carry an id before
 			// conversion.
-			DALRINORMenu menu = new DALRINORMenu() { Id = (RecordID)(uint)id.Value, Name = name };
+			DALRINORMenu menu = new DALRINORMenu() { Id = (uint)id.Value, Name = name };
 			// Missing items or a missing itemsData both give a menu with no items.
 			if( items?.itemsData != null )
 			{
@@ -143,7 +143,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 			// never sent as a number.
 			if( ttMenuItem.Id.IsValidRecordID() )
 			{
-				id = (uint)ttMenuItem.Id;
+				id = ttMenuItem.Id;
 			}
 			label = ttMenuItem.Name;
 			// fieldStyle is only set when the business item has one, so it stays null otherwise.
@@ -170,7 +170,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 		{
 			// A null id throws InvalidOperationException, so items read from JSON must carry an
 			// id; a missing style stays null.
-			return new DALRINORMenuItem( (RecordID)id.Value, label ) { FieldStyle = fieldStyle?.ToBusinessObject() };
+			return new DALRINORMenuItem( id.Value, label ) { FieldStyle = fieldStyle?.ToBusinessObject() };
 		}
 
 		#endregion
@@ -200,7 +200,7 @@ namespace BelveNor.JsonTypes.RPC.Configs
 			// Same rule as MenuItem: only a valid record ID is copied into id.
 			if( ttFieldStyleStub.Id.IsValidRecordID() )
 			{
-				id = (uint)ttFieldStyleStub.Id;
+				id = ttFieldStyleStub.Id;
 			}
 			name = ttFieldStyleStub.Name;
 		}

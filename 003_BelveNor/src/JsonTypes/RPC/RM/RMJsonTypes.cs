@@ -54,9 +54,9 @@ namespace BelveNor.JsonTypes.RPC.RM
 
         public DALRINORRequirementType ToBusinessObject()
         {
-            // A missing id becomes uint.MaxValue, so a business object with that ID means the
-            // server sent no id.
-            return new DALRINORRequirementType((RecordID)(id ?? uint.MaxValue), label)
+            // A missing id becomes the invalid record ID, so a business object with that ID means
+            // the server sent no id.
+            return new DALRINORRequirementType(id ?? RecordID.INVALID_RECORD_ID, label)
             {
                 Active = active,
                 Description = description,

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {
 	/// <summary>
-	/// Document definitions, converted against the ReqSpec tables.
+	/// Document definitions, converted against the RequirementDocuments tables.
 	/// </summary>
 	public class DocumentFieldsContainer
 	{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {
 	/// <summary>
-	/// Test case definitions; events use TestExecutable instead of a _U table.
+	/// Test case definitions; events use TestCaseEvents instead of a _U table.
 	/// </summary>
 	public class TestCaseFieldsContainer
 	{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {
 	/// <summary>
-	/// Test run definitions, converted against the Run tables.
+	/// Test run definitions, converted against the TestRuns tables.
 	/// </summary>
 	public class TestRunFieldsContainer
 	{

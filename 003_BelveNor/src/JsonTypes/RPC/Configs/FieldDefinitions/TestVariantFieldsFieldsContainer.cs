@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace BelveNor.JsonTypes.RPC.Configs.FieldDefinitions
 {
 	/// <summary>
-	/// Test variant definitions; events are converted against UnitTest itself.
+	/// Test variant definitions; events are converted against TestVariantFields itself.
 	/// </summary>
 	public class TestVariantFieldsFieldsContainer
 	{

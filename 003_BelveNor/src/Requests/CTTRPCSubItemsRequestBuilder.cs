@@ -22,9 +22,7 @@ namespace BelveNor.Requests
 
         public T AddItem(DALRINORItemIdentifier itemIdentifier)
         {
-            // The record ID is narrowed to uint here, so values above uint.MaxValue wrap instead
-            // of failing; the other overload keeps the full ulong.
-            SubItemParams.AddItem(itemIdentifier.EntityType, (uint)itemIdentifier.RecordID);
+            SubItemParams.AddItem(itemIdentifier.EntityType, itemIdentifier.RecordID);
             // The constraint T : CTTRPCSubItemsRequestBuilder<T> makes this cast yield the
             // concrete builder, so calls can chain without losing the derived type.
             return this as T;
