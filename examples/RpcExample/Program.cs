@@ -1,4 +1,4 @@
-// Example for the libraries: 003's CTTRPCComms over the transport, against the ALM server
+// Example for the libraries: the RPC client's CTTRPCComms over the transport, against the ALM server
 // stand-in, with the core library's lookups built from what comes back.
 //   dotnet run --project examples/RpcExample -- <port> [auth token]
 using System;

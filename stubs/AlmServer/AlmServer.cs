@@ -1,7 +1,7 @@
-// Stand-in for the ALM server that the RPC client (003) talks to through the native transport
+// Stand-in for the ALM server that the RPC client (BelveNor) talks to through the native transport
 // replacement (stubs/PELROBEXNetwork). It holds one project loaded from a data file (project.json),
 // keeps what the calls create in memory, and answers each RPC method the client sends with the
-// JSON shapes that 003's JsonTypes read. It is no real server: no users, no database, no security.
+// JSON shapes that its JsonTypes read. It is no real server: no users, no database, no security.
 //
 //   dotnet run --project stubs/AlmServer -- <port> [data file]
 using System;
