@@ -65,7 +65,7 @@ namespace ReqIFExchange.Pages.MappingTargetIdentification
         public IList<DALRINORReqIFTargetTypeReference> TypeReferences { get; set; }
         public IList<string> Values { get; set; }
 
-        public static string SafeIdentifierOf(RecordID menuID) => "menu-" + (uint)menuID;
+        public static string SafeIdentifierOf(RecordID menuID) => "menu-" + menuID;
     }
 
     public class DALRINORReqIFMappingTargetModel
@@ -92,7 +92,7 @@ namespace ReqIFExchange.Pages.MappingTargetIdentification
                 { SupportedFieldDefinitionTypes.Requirements, SupportedFieldDefinitionTypes.RequirementDocuments }).ToBusinessObjects());
             var types = new DALRINORRequirementTypeLookup(comms.GetRequirementTypes().ToBusinessObjects());
             var menus = new DALRINORMenuLookup(comms.GetMenus().menusData
-                .Select(menu => comms.GetMenuWithItems((RecordID)(uint)menu.id.Value).ToBusinessObject()).ToList());
+                .Select(menu => comms.GetMenuWithItems((uint)menu.id.Value).ToBusinessObject()).ToList());
             var activeTypes = types.GetRequirementTypes().Where(type => type.Active).ToList();
 
             var entities = new List<DALRINORReqIFTargetEntity>

@@ -29,7 +29,7 @@ namespace ReqIFExchange.Pages.ValidationReport
         public IList<DALRINORReqIFValidationReportMappedTypeModel> DocumentMappings { get; private set; }
         public IList<DALRINORReqIFValidationReportMappedTypeModel> RequirementMappings { get; private set; }
         public IList<DALRINORReqIFValidationReportMappedLinkModel> LinkMappings { get; private set; }
-        public IList<DALRINORReqIFValidationReportUnmappedTypeModel> UnamppedTypes { get; private set; }
+        public IList<DALRINORReqIFValidationReportUnmappedTypeModel> UnmappedTypes { get; private set; }
         public string DocumentMappingsLabel { get; private set; }
         public string DocumentTypeMappingLabel { get; private set; }
         public string DocumentMappingsDescription { get; private set; }
@@ -39,9 +39,9 @@ namespace ReqIFExchange.Pages.ValidationReport
         public bool HaveDocumentMappings => DocumentMappings.Count > 0;
         public bool HaveRequirementMappings => RequirementMappings.Count > 0;
         public bool HaveLinkMappings => LinkMappings.Count > 0;
-        public bool HaveUnammpedTypes => UnamppedTypes.Count > 0;
+        public bool HaveUnmappedTypes => UnmappedTypes.Count > 0;
         public bool HaveMessages => Messages.HaveData;
-        public bool HaveAnyMappingData => HaveInvalidTypeMappings || HaveDocumentMappings || HaveRequirementMappings || HaveLinkMappings || HaveUnammpedTypes;
+        public bool HaveAnyMappingData => HaveInvalidTypeMappings || HaveDocumentMappings || HaveRequirementMappings || HaveLinkMappings || HaveUnmappedTypes;
 
         protected override IEnumerable<DALRINORReqIFValidationReportImportStatus> Show(DALRINORReqIFValidationReportFile report, DALRINORFieldLabelLookup labels)
         {
@@ -50,7 +50,7 @@ namespace ReqIFExchange.Pages.ValidationReport
             DocumentMappings = report.Documents;
             RequirementMappings = report.Requirements;
             LinkMappings = report.Links;
-            UnamppedTypes = report.UnmappedTypes;
+            UnmappedTypes = report.UnmappedTypes;
             DocumentMappingsLabel = labels.GetUpperCaseSingular(TableID.RequirementDocuments) + " Mappings";
             DocumentTypeMappingLabel = labels.GetUpperCaseSingular(TableID.RequirementDocuments) + " fields";
             DocumentMappingsDescription = $"Each ReqIF specification below becomes one {labels.GetLowerCaseSingular(TableID.RequirementDocuments)}, holding the {labels.GetLowerCasePlural(TableID.Requirements)} of the mappings that follow.";

@@ -236,7 +236,7 @@ Write(PELROBEXDotNetCore.Resources.PELROBEXProductName);
 #line 62 "/Pages/ValidationReport/ValidationReport.cshtml"
             // The flag name is used exactly as the model declares it, and it gates both this link
             // and the Unmapped Items section.
-            if (Model.HaveUnammpedTypes) {
+            if (Model.HaveUnmappedTypes) {
 
 #line default
 #line hidden
@@ -460,7 +460,7 @@ Write(await Html.PartialAsync("./Views/_MappedLinksTable.cshtml", Model.LinkMapp
             WriteLiteral("\r\n");
             EndContext();
 #line 109 "/Pages/ValidationReport/ValidationReport.cshtml"
- if (Model.HaveUnammpedTypes) {
+ if (Model.HaveUnmappedTypes) {
 
 #line default
 #line hidden
@@ -471,7 +471,7 @@ Write(await Html.PartialAsync("./Views/_MappedLinksTable.cshtml", Model.LinkMapp
 #line 112 "/Pages/ValidationReport/ValidationReport.cshtml"
 // The model property is passed under the name it has, which differs in spelling from the flag that
 // gates this section.
-Write(await Html.PartialAsync("./Views/_UnmappedTypesTable.cshtml", Model.UnamppedTypes));
+Write(await Html.PartialAsync("./Views/_UnmappedTypesTable.cshtml", Model.UnmappedTypes));
 
 #line default
 #line hidden
