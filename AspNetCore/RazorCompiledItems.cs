@@ -1,4 +1,4 @@
-// Registers the compiled views of src/ under the paths their checksums name.
+// Registers the compiled views beside this file under the paths their checksums name.
 using Microsoft.AspNetCore.Razor.Hosting;
 
 [assembly: RazorCompiledItem(typeof(AspNetCore.Pages_ImportResultReport_ImportResultReport), "mvc.1.0.razor-page", "/Pages/ImportResultReport/ImportResultReport.cshtml")]
