@@ -1,7 +1,7 @@
 // Example run of the Outlook add-in in the stand-in Outlook: starts it as the VSTO runtime does,
 // clicks each ribbon button on mails it makes, saves the settings through the dialog, runs the
 // installer action against a stand-in inclusion list, and shuts the add-in down.
-//   xvfb-run -a mono examples/OutlookExample/bin/Debug/net48/OutlookExample.exe
+//   xvfb-run -a -s -noreset mono examples/OutlookExample/bin/Debug/net48/OutlookExample.exe
 using System;
 using System.Collections;
 using System.Configuration.Install;

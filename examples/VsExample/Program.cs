@@ -1,7 +1,7 @@
 // Example run of the Visual Studio package in the stand-in shell: sites the package, invokes each of
 // its eight commands through the command service, opens a solution whose saved options name another
 // server, and disposes the package.
-//   xvfb-run -a mono examples/VsExample/bin/Debug/net48/VsExample.exe
+//   xvfb-run -a -s -noreset mono examples/VsExample/bin/Debug/net48/VsExample.exe
 using System;
 using System.IO;
 using System.Linq;
