@@ -197,8 +197,8 @@ namespace TTOutlookAddin
 			// resource needs a matching mask resource.
 			ResourceManager resourceManager = new ResourceManager("TTOutlookAddin.Properties.Resources", GetType().Assembly);
 			
-			stdole.IPictureDisp image = (stdole.IPictureDisp)TTOutlookAddin.ConvertImage.Convert((Image)resourceManager.GetObject(btnResource));
-			stdole.IPictureDisp mask = (stdole.IPictureDisp)TTOutlookAddin.ConvertImage.Convert((Image)resourceManager.GetObject(resourceMask));
+			stdole.IPictureDisp image = TTOutlookAddin.ConvertImage.Convert((Image)resourceManager.GetObject(btnResource));
+			stdole.IPictureDisp mask = TTOutlookAddin.ConvertImage.Convert((Image)resourceManager.GetObject(resourceMask));
 			
 			// FaceId 0 clears any built-in face, so the custom Picture and Mask are the ones
 			// shown.
@@ -236,10 +236,10 @@ namespace TTOutlookAddin
             {
                 Outlook.MailItem mail = null;
 
-                int x = Application.ActiveExplorer().Selection.Count;
+                int selectionCount = Application.ActiveExplorer().Selection.Count;
                 // Creating an item needs exactly one selected item. Zero or several selected items
                 // only show a warning.
-                if (x == 1)
+                if (selectionCount == 1)
                 {
                     mail = Application.ActiveExplorer().Selection[1] as Outlook.MailItem;
                     if (mail != null)
@@ -287,7 +287,7 @@ namespace TTOutlookAddin
                     else
                         MessageBox.Show(namehelper.ReplaceAppSpecificCodesInString("You must select an email to create as a %TTPRD% item."), "Helix PELROBEX", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                else if (x > 1)
+                else if (selectionCount > 1)
                     MessageBox.Show("Multiple emails are selected. Only one mail item can be created at a time.", "Helix PELROBEX", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else
                     MessageBox.Show("No emails are selected. You must select an email to create as a item.", "Helix PELROBEX", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -370,8 +370,8 @@ namespace TTOutlookAddin
             if (TTAPI_isInitialized())
             {
                 Outlook.MailItem mail = null;
-                int x = Application.ActiveExplorer().Selection.Count;
-                if (x > 0)
+                int selectionCount = Application.ActiveExplorer().Selection.Count;
+                if (selectionCount > 0)
                 {
                     if (m_bConnected)
                     {
@@ -379,16 +379,16 @@ namespace TTOutlookAddin
                         EmailInfoCollection_v1 emailsCol = new EmailInfoCollection_v1();
                         
                         // Selection is 1-based. Items that are not mail items, such as meetings or
-                        // posts, are skipped silently, so emailsCol can be empty even when x is
-                        // greater than 0.
-                        for (int i = 1; i <= x; i++)
+                        // posts, are skipped silently, so emailsCol can be empty even when
+                        // selectionCount is greater than 0.
+                        for (int i = 1; i <= selectionCount; i++)
                         {
                             mail = Application.ActiveExplorer().Selection[i] as Outlook.MailItem;
                             if (mail != null)
                             {
                                 EmailInfo_v1 email = new EmailInfo_v1();
                                 email.FileAttachments = GetAttachmentListForMailItem(mail);
-                                string elem = mail.SenderEmailType;
+                                string senderEmailType = mail.SenderEmailType;
                                 string fromAddress = mail.SenderEmailAddress;
 
                                 int count = mail.Recipients.Count;
@@ -435,7 +435,7 @@ namespace TTOutlookAddin
                                 // Exchange senders get the same fallback as recipients: look up
                                 // the address by display name, and use the name if the lookup
                                 // comes back empty.
-                                if ((null != elem) && (elem.Equals("EX")))
+                                if ((null != senderEmailType) && (senderEmailType.Equals("EX")))
                                 {
                                     fromAddress = GetEmailAddressFromActiveDirectory(mail.SenderName);
                                     if (fromAddress.Length == 0)
@@ -698,7 +698,7 @@ namespace TTOutlookAddin
             catch (Exception ex)
             {
                 UpdateButtonAvailability(false, 0);
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

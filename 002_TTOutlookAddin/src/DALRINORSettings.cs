@@ -5,7 +5,7 @@ namespace TTOutlookAddin
 {
     public partial class DALRINORSettings : Form
     {
-        DALRINOROutlookNameHelper n = new DALRINOROutlookNameHelper();
+        DALRINOROutlookNameHelper namehelper = new DALRINOROutlookNameHelper();
 
   
 
@@ -14,11 +14,8 @@ namespace TTOutlookAddin
             InitializeComponent();
 
             // replace TTPRD for all
-            string modifiedText = n.ReplaceAppSpecificCodesInString(this.Text);
-            this.Text = modifiedText;
-
-            modifiedText = n.ReplaceAppSpecificCodesInString(m_radAutoLogin.Text);
-            m_radAutoLogin.Text = modifiedText;
+            this.Text = namehelper.ReplaceAppSpecificCodesInString(this.Text);
+            m_radAutoLogin.Text = namehelper.ReplaceAppSpecificCodesInString(m_radAutoLogin.Text);
 
             // turn off one click defect reporting in Outlook 2003 without tools support
             if (versionString.StartsWith("11.0"))
@@ -46,9 +43,7 @@ namespace TTOutlookAddin
 
             // Only 0 and 1 are known. Any other value leaves both buttons unchecked, and OK then
             // keeps the stored value.
-            uint setting = Properties.Settings.Default.OnOutlookOpen;
-
-            switch (setting)
+            switch (Properties.Settings.Default.OnOutlookOpen)
             {
                 case 0:
                     {
