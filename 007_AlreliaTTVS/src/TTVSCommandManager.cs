@@ -57,27 +57,27 @@ namespace Alrelia.TTVS
 		{
 			if (commandService != null)
 			{
-				// The IDs 256 to 263 below must match the command IDs declared for this command
-				// set, or the menu items will not bind to these handlers.
+				// The IDs of PkgCmdIDList must match the command IDs declared for this command set,
+				// or the menu items will not bind to these handlers.
 				Guid commandSetGuid = VSPackage.GuidList.guidTTVSPackageCmdSet;
 				
 				_application = application;
 
 				// Add commands
-				_commandConnect = CreateCommand(commandService, Properties.Resources.CmdText_Connect, commandSetGuid, 256, Connect);
-				_commandDisconnect = CreateCommand(commandService, Properties.Resources.CmdText_Disconnect, commandSetGuid, 257, Disconnect);
+				_commandConnect = CreateCommand(commandService, Properties.Resources.CmdText_Connect, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTConnect, Connect);
+				_commandDisconnect = CreateCommand(commandService, Properties.Resources.CmdText_Disconnect, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTDisconnect, Disconnect);
 				// Defect command captions contain renameable field codes, which are substituted
 				// before the command is created.
 				string cmdText = Properties.Resources.CmdText_DefectList;
 				RenameableFields.ReplaceRenameableFieldCodes(ref cmdText);
-				_commandDefectList = CreateCommand(commandService, cmdText, commandSetGuid, 258, DisplayDefectList);
+				_commandDefectList = CreateCommand(commandService, cmdText, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTDefectList, DisplayDefectList);
 				cmdText = Properties.Resources.CmdText_AddDefect;
 				RenameableFields.ReplaceRenameableFieldCodes(ref cmdText);
-				_commandAddDefect = CreateCommand(commandService, cmdText, commandSetGuid, 259, DisplayAddDefectWindow);
-				_commandTaskList = CreateCommand(commandService, Properties.Resources.CmdText_TaskList, commandSetGuid, 260, DisplayTaskList);
-				_commandAddTask = CreateCommand(commandService, Properties.Resources.CmdText_AddTask, commandSetGuid, 261, DisplayAddTaskWindow);
-				_commandOptions = CreateCommand(commandService, Properties.Resources.CmdText_Options, commandSetGuid, 262, ConfigureOptions);
-				_commandAbout = CreateCommand(commandService, Properties.Resources.CmdText_About, commandSetGuid, 263, DisplayAbout);
+				_commandAddDefect = CreateCommand(commandService, cmdText, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTAddDefect, DisplayAddDefectWindow);
+				_commandTaskList = CreateCommand(commandService, Properties.Resources.CmdText_TaskList, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTTaskList, DisplayTaskList);
+				_commandAddTask = CreateCommand(commandService, Properties.Resources.CmdText_AddTask, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTAddTask, DisplayAddTaskWindow);
+				_commandOptions = CreateCommand(commandService, Properties.Resources.CmdText_Options, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTOptions, ConfigureOptions);
+				_commandAbout = CreateCommand(commandService, Properties.Resources.CmdText_About, commandSetGuid, (int)VSPackage.PkgCmdIDList.cmdTTAbout, DisplayAbout);
 
 				// Set command enabling
 				UpdateCommandEnabling(CommandEnableState.EnableForDisconnected);

@@ -14,9 +14,9 @@ namespace Alrelia.TTVS
     /// </summary>
     public class TTVSWindowManager : System.IDisposable
     {
-        private const uint FindToolWindowFlags = 0x800000;
-        private const uint CreateToolWindowFlags = 0x10000;
-        private const uint CloseFrameFlags = 0x10100;
+        private const uint FindToolWindowFlags = (uint)__VSFINDTOOLWIN.FTW_fFindFirst;
+        private const uint CreateToolWindowFlags = (uint)__VSCREATETOOLWIN.CTW_fInitNew;
+        private const uint CloseFrameFlags = (uint)__FRAMECLOSE.FRAMECLOSE_NoSave;
 
         TTVSPackage _package;
         IVsUIShell _uiShell;
