@@ -1,6 +1,6 @@
 // Stand-in for the parts of Visual Studio's managed package framework (Microsoft.VisualStudio.Shell)
-// that the package of 007 uses: Package with its service lookup, Initialize and Dispose; the menu
-// commands and their service; the registration attributes; ErrorHandler. The
+// that the Visual Studio package (AlreliaTTVS) uses: Package with its service lookup, Initialize and
+// Dispose; the menu commands and their service; the registration attributes; ErrorHandler. The
 // served framework's Package can't be sited under Mono (its SetSite loads WPF). Visual Studio itself
 // is a host program that is not rebuilt: a host sites the package through SetSite.
 using System;
